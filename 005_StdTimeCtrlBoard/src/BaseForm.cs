@@ -1,0 +1,24 @@
+/*
+ * Lets derived forms set their window icon from the embedded favicon.ico resource, keeping the
+ * default icon when that resource is absent.
+ */
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using StdTimeCtrlBoard.Properties;
+
+namespace StdTimeCtrlBoard
+{
+    public class BaseForm : Form
+    {
+        protected void SetIcon() {
+            Assembly a = this.GetType().Assembly;
+            Stream stream = a.GetManifestResourceStream("StdTimeCtrlBoard.favicon.ico");
+            if (stream != null)
+            {
+                this.Icon = Icon.FromHandle(new Bitmap(stream).GetHicon());
+            }
+        }
+    }
+}

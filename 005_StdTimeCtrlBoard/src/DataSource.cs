@@ -1,0 +1,13 @@
+/*
+ * Declares DataSource, an enumeration with the two values UI and Other.
+ */
+using StdTimeCtrlBoard.Helper;
+using StdTimeCtrlBoard.Model;
+
+namespace StdTimeCtrlBoard
+{
+    public enum DataSource 
+    {
+        UI,Other
+    }
+}
