@@ -29,9 +29,8 @@ namespace Ellatro.UI20.MessageBox
             : this()
         {
             SetCaptionByMessageType(messageType);
-            // The enum's numeric value selects the icon, so it must be an index into imageList1,
-            // which the designer fills with three images.
-            lbl_Image.ImageIndex = (int) messageType;
+            // Info, Warning and Error (2, 4, 6) map to the three images of imageList1 (0, 1, 2).
+            lbl_Image.ImageIndex = (int) messageType / 2 - 1;
             lbl_Message.Text = message;
         }
 
@@ -39,7 +38,7 @@ namespace Ellatro.UI20.MessageBox
             : this()
         {
             Text = InfoTitle;
-            lbl_Image.ImageIndex = (int) MessageType.NORMAL;
+            lbl_Image.ImageIndex = (int) MessageType.Info / 2 - 1;
             lbl_Message.Text = message;
         }
 

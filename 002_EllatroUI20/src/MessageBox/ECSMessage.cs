@@ -242,4 +242,10 @@ namespace Ellatro.UI20.MessageBox
             }
         }
     }
+
+    /// <summary>AskMessageBox.ButtonsType values: any non-zero value gives the OK/Cancel layout.</summary>
+    public static class ButtonFormType
+    {
+        public const int OkCancel = 1;
+    }
 }

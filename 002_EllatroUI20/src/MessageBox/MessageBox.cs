@@ -65,8 +65,8 @@ namespace Ellatro.UI20.MessageBox
             // never fills it.
             this.DisEnableErrDetail(); //先去掉详细信息
             this.btn_ErrDetail.Visible = false;//先去掉详细信息
-            this.Text = title;
             this.SetCaptionByMessageType(messageType);
+            this.Text = title;
             if (messageType == MessageType.Error)//ERROR显示按钮详细信息 
             {
                 this.btn_ErrDetail.Visible = true;
@@ -79,9 +79,8 @@ namespace Ellatro.UI20.MessageBox
             {
                 this.btn_ErrDetail.Visible = false;
             }
-            // The enum's numeric value selects the image, so MessageType values must stay within
-            // the image list's three entries (0–2).
-            this.lbl_Image.ImageIndex = (int)messageType;
+            // Info, Warning and Error (2, 4, 6) map to the image list's three entries (0–2).
+            this.lbl_Image.ImageIndex = (int)messageType / 2 - 1;
             this.lbl_Message.Text = message;
         }
 
@@ -100,7 +99,7 @@ namespace Ellatro.UI20.MessageBox
             this.btn_ErrDetail.Visible = true;
 
             this.SetCaptionByMessageType(messageType);
-            this.lbl_Image.ImageIndex = (int)messageType;
+            this.lbl_Image.ImageIndex = (int)messageType / 2 - 1;
             this.lbl_Message.Text = message;
             this.txt_ErrDetail.Text = errDetail;
         }
@@ -112,7 +111,7 @@ namespace Ellatro.UI20.MessageBox
             this.btn_ErrDetail.Visible = true;
 
             this.SetCaptionByMessageType(messageType);
-            this.lbl_Image.ImageIndex = (int)messageType;
+            this.lbl_Image.ImageIndex = (int)messageType / 2 - 1;
             this.lbl_Message.Text = message;
             this.txt_ErrDetail.Text = errDetail;
             this.btn_Save.Visible = CanSave;
@@ -126,7 +125,7 @@ namespace Ellatro.UI20.MessageBox
             this.DisEnableErrDetail();
             this.btn_ErrDetail.Visible = false;//先去掉详细信息
             this.SetCaptionByMessageType(messageType);
-            this.lbl_Image.ImageIndex = (int)messageType;
+            this.lbl_Image.ImageIndex = (int)messageType / 2 - 1;
             this.lbl_Message.Text = message;
         }
 

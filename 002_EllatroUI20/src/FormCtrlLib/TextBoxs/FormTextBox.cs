@@ -1,6 +1,7 @@
 using System.Windows.Forms;
 using Ellatro.Common20;
 using Ellatro.Common20.BaseClass;
+using Ellatro.UI20.Forms;
 
 namespace Ellatro.UI20.FormCtrlLib.TextBoxs
 {

@@ -137,6 +137,7 @@ namespace Ellatro.UI20.FormCtrlLib.TextBoxs
 			}
 			_lastText = this.Text;
 			LogCaretPosition();
+			base.OnTextChanged(e);
 		}
 
 		#endregion /事件处理函数

@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Ellatro.Common20;
 using Ellatro.Common20.Collections;
+using StringResources = Ellatro.Common20.StringResources;
 
 namespace Ellatro.UI20.Forms.Layouts
 {

@@ -58,8 +58,8 @@ namespace Ellatro.UI20.Forms.ProgressWindows
                 try
                 {
                     EventUtils.FireEvent(TaskHandler);
-                    CloseProgressWindow();
                     TaskSucceed = true;
+                    CloseProgressWindow();
                     EventUtils.Invoke(ParentForm, FinishHandler);
                 }
                 finally

@@ -1,0 +1,10 @@
+using Xunit;
+
+namespace Tests
+{
+    public class LogTests
+    {
+        [Fact]
+        public void Trivial() { Assert.True(true); }
+    }
+}
