@@ -13,6 +13,7 @@ using System.Data;
 using System.Data.Common;
 using EFOracleProvider;
 using Ellatro.Common20;
+using QueryData = Ellatro.Common20.QueryData;
 using System.Data.OracleClient;
 
 namespace Ellatro.Common35 {

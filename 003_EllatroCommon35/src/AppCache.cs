@@ -13,7 +13,7 @@ namespace Ellatro.Common35
 		/// <summary>
 		/// 内部真正的cache
 		/// </summary>
-		private static Cache InnerCache
+		private static System.Web.Caching.Cache InnerCache
 		{
 			get
 			{
@@ -51,7 +51,7 @@ namespace Ellatro.Common35
 		/// <param name="priority">该缓存项相对于缓存中存储的其他项的相对优先级。</param>
 		internal static void SetData(String key, Object data, CacheDependency dependencies, CacheItemPriority priority)
 		{
-			SetData(key, data, dependencies, Cache.NoAbsoluteExpiration, Cache.NoSlidingExpiration, priority, null);
+			SetData(key, data, dependencies, System.Web.Caching.Cache.NoAbsoluteExpiration, System.Web.Caching.Cache.NoSlidingExpiration, priority, null);
 		}
 
 		/// <summary>

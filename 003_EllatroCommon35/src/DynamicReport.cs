@@ -698,7 +698,7 @@ namespace Ellatro.Common35
         public void AddReportWidth(string Width)
         {
             XmlNode reportnode = root.SelectSingleNode("//default:Report", xnm);
-            XmlNode oldWidth = root.SelectSingleNode("//default:Report//default:Width", xnm);
+            XmlNode oldWidth = root.SelectSingleNode("/default:Report/default:Width", xnm);
             reportnode.RemoveChild(oldWidth);
             XmlNode n = CreateNode("Width", Width + "cm");
             reportnode.AppendChild(n);
@@ -1023,7 +1023,7 @@ namespace Ellatro.Common35
             XmlNode tcs = tableNode.SelectSingleNode(".//default:TableColumns", xnm);
             XmlNode dcs =tableNode.SelectSingleNode(".//default:Details//default:TableRows//default:TableRow//default:TableCells", xnm);
             XmlNode thsnode = tableNode.SelectSingleNode(".//default:Header//default:TableRows//default:TableRow//default:TableCells", xnm);
-            XmlNode bhsnode = tableNode.SelectSingleNode("//default:Report//default:DataSets//default:DataSet//default:Fields", xnm);
+            XmlNode bhsnode = root.SelectSingleNode(string.Format(@"//default:Report//default:DataSets//default:DataSet[@Name={0}]//default:Fields", "\"" + tableNode.SelectSingleNode("default:DataSetName", xnm).InnerText + "\""), xnm);
             tcs.RemoveAll();
             dcs.RemoveAll();
             thsnode.RemoveAll();

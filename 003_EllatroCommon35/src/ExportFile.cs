@@ -253,7 +253,7 @@ namespace Ellatro.Common35
                 writer.WriteEndElement();
 
                 writer.WriteString("\"");
-                if (j != fields.Count - 1)
+                if (j != headers.Count - 1)
                 {
                     writer.WriteString(fileFormat == FileFormat.CSV ? "," : "\t");
                 }

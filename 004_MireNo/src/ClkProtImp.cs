@@ -480,6 +480,7 @@ namespace MireNo
                     remainLen -= tmpCount;
                     srouceOffset += tmpCount;
                 }
+                Array.Copy(memBuff, result, count);
 
                 var dminfo = this.SendAndReceivePackage(EEPROMCommandPackage.GetBurnDeviceVersion(deviceId), Handle);
                 if (dminfo != null)

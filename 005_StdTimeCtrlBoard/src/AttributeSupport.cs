@@ -1,9 +1,8 @@
-using Ellatro.Drivers.Stepper;
 using System.Collections.Generic;
 
 namespace StdTimeCtrlBoard
 {
-    public class AttributeSupport
+    public static class AttributeSupport
     {
           static Dictionary<string,int> minLevelDic = new Dictionary<string,int>()
           {
@@ -14,7 +13,7 @@ namespace StdTimeCtrlBoard
                 {"4529222000291",false}
           };
 
-        public static int SupportMinLevel(string sap, int defMinLevel = 10)
+        public static int SupportMinLevel(this string sap, int defMinLevel = 10)
         {
             if (minLevelDic.ContainsKey(sap))
                 return minLevelDic[sap];

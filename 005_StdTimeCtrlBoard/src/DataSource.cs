@@ -2,7 +2,6 @@
  * Declares DataSource, an enumeration with the two values UI and Other.
  */
 using StdTimeCtrlBoard.Helper;
-using StdTimeCtrlBoard.Model;
 
 namespace StdTimeCtrlBoard
 {

@@ -142,7 +142,7 @@ namespace StdTimeCtrlBoard
         /// only when a new instance is made, so a call while the dialog is still open returns it
         /// unchanged, with its current mode and values.
         /// </summary>
-        public static LocationCZ CreateFrom(bool cz,DISLocation dis)
+        public static LocationCZ CreateFrom(bool cz,DISLocation dis = null)
         {
             if (instance == null || instance.IsDisposed)
             {

@@ -1,6 +1,5 @@
 using MireNo;
 using Ellatro.Common20;
-using StdTimeCtrlBoard.Data;
 using StdTimeCtrlBoard.Graph;
 using StdTimeCtrlBoard.Helper;
 using StdTimeCtrlBoard.Properties;
@@ -456,7 +455,7 @@ namespace StdTimeCtrlBoard
             LoadChannel();
         }
 
-        private void ExplainBytes(byte[] datas, int startIndex, Dictionary<string, int> dicFirmware, bool isready)
+        private void ExplainBytes(byte[] datas, int startIndex, Dictionary<string, int> dicFirmware, bool isready = false)
         {
             int startIndexold = startIndex;
             if (!rb_50WDCDC.Checked)

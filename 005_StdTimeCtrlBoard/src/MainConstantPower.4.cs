@@ -6,14 +6,10 @@ using System.Text;
 using System.Windows.Forms;
 using Ellatro.Common20;
 using System.Threading;
-using Ellatro.Model;
-using Ellatro.DataManager;
-using Ellatro.Common20.Model;
 using System.Security.Cryptography;
 using StdTimeCtrlBoard.Helper;
 using StdTimeCtrlBoard.Properties;
 using MireNo;
-using ClkDataTotal;
 using StdTimeCtrlBoard.Graph;
 using System.Net.Sockets;
 

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using MireNo;
 using StdTimeCtrlBoard.Properties;
-using MCommon20;
 
 namespace StdTimeCtrlBoard
 {

@@ -1,4 +1,3 @@
-using MCommon;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;

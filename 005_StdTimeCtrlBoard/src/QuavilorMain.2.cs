@@ -1,6 +1,5 @@
 using MireNo;
 using Ellatro.Common20;
-using StdTimeCtrlBoard.Controls;
 using StdTimeCtrlBoard.Helper;
 using StdTimeCtrlBoard.Properties;
 using System;
@@ -1181,7 +1180,7 @@ namespace StdTimeCtrlBoard
                     this.Invoke(new Action<Form>(CloseProgress), pf);
                 }
 
-                ClkMessage cm = new Ellatro.Common20.ClkMessage() { Title = "Read", Content = msg };
+                ClkMessage cm = new ClkMessage() { Title = "Read", Content = msg };
                 cm.ShowDialog(this);
             }
         }

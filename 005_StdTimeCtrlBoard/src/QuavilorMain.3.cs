@@ -265,7 +265,7 @@ namespace StdTimeCtrlBoard {
         }
 
         private void txtAOC_Leave(object sender, EventArgs e) {
-            string msg = string.Format(MessageTips.MainAOCRangeMsg, 0, this.CloPMax);
+            string msg = string.Format(MessageTips.MainAOCRangeMsg, 0, CloPMax);
             this.txtAOC.ForeColor = System.Drawing.Color.Black;
 
             if (Helper.Common.IsConstantPower()) {
@@ -277,7 +277,7 @@ namespace StdTimeCtrlBoard {
                     MessageBox.Show(msg);
                 }
             } else {
-                this.ValidateLeave(0, this.CloPMax, this.txtAOC, null, null, msg);
+                this.ValidateLeave(0, CloPMax, this.txtAOC, null, null, msg);
             }
         }
 
@@ -349,7 +349,7 @@ namespace StdTimeCtrlBoard {
 
         private void txtCLOHour_Leave(object sender, EventArgs e) {
             TextBox textBox = (TextBox)sender;
-            string msg = string.Format(MessageTips.MainCLOMsg, this.CloPMin, this.CloPMax);
+            string msg = string.Format(MessageTips.MainCLOMsg, CloPMin, CloPMax);
 
             if (!this.ValidateCLOHour(true)) {
                 MessageBox.Show(msg);

@@ -9,7 +9,6 @@ using System.Data;
 
 using System.Threading;
 
-using StdTimeCtrlBoard.Comm;
 using StdTimeCtrlBoard.Helper;
 using System.IO;
 using MireNo;

@@ -2,14 +2,9 @@ using System.Xml.Serialization;
 
 using System.IO.Ports;
 using System.Timers;
-using StdTimeCtrlBoard.DataHolders;
-using StdTimeCtrlBoard.DataFactory;
-using StdTimeCtrlBoard.Communication;
 
 using System.Reflection;
 
-using MCommon;
-using MDebugger;
 using System.Drawing;
 using System;
 using System.Windows.Forms;

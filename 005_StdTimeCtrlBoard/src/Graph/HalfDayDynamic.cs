@@ -1,6 +1,5 @@
 using System;
 using StdTimeCtrlBoard.Helper;
-using MCommon;
 using StdTimeCtrlBoard.Properties;
 using System.Linq;
 

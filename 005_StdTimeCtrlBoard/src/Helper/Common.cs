@@ -131,7 +131,7 @@ namespace StdTimeCtrlBoard.Helper
         /// <param name="interval"></param>
         /// <returns></returns>
         public static bool ValidateDecimal(bool notEmpty, bool isnumber, int min, int max,
-            TextBox currentTextBox, TextBox compareTextBox, string compare, int interval)
+            TextBox currentTextBox, TextBox compareTextBox = null, string compare = null, int interval = 0)
         {
             // Empty or whitespace text fails here only when notEmpty is set; otherwise it goes on
             // to the number check, where Convert.ToSingle rejects it.
@@ -243,7 +243,7 @@ namespace StdTimeCtrlBoard.Helper
         /// <param name="interval"></param>
         /// <returns></returns>
         public static bool ValidateNumber(bool notEmpty, bool isnumber, int min, int max,
-            TextBox currentTextBox, TextBox compareTextBox, string compare, int interval)
+            TextBox currentTextBox, TextBox compareTextBox = null, string compare = null, int interval = 0)
         {
             if (notEmpty)
             {

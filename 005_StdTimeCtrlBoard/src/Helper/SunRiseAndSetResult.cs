@@ -3,7 +3,6 @@
  * through read-only properties. No calculation happens here.
  */
 using System;
-using StdTimeCtrlBoard.Model;
 
 namespace StdTimeCtrlBoard.Helper
 {

@@ -137,7 +137,9 @@ namespace Ellatro.UI20.FormCtrlLib.IPControls
                 // The structure's Size must equal its marshalled size before the call accepts it.
                 ctrls.Size = Marshal.SizeOf(typeof(InitCommonControlsEX));
                 ctrls.Icc = ICC_INTERNET_CLASSES;
-                if (InitCommonControlsEx(ref ctrls))
+                bool registered; // no comctl32 (e.g. Mono on Linux) counts as a failed registration
+                try { registered = InitCommonControlsEx(ref ctrls); } catch (DllNotFoundException) { registered = false; }
+                if (registered)
                 {
                     CreateParams cp = base.CreateParams;
                     // Swaps the edit class for the IP address class and fixes the height at 23
