@@ -1016,6 +1016,7 @@ namespace Ellatro.Common35
             dcs.RemoveAll();
             thsnode.RemoveAll();
             bhsnode.RemoveAll();
+            doc.Save(filename);
         }
         public void RemoveTableColumn(string tableName)
         {
@@ -1028,6 +1029,7 @@ namespace Ellatro.Common35
             dcs.RemoveAll();
             thsnode.RemoveAll();
             bhsnode.RemoveAll();
+            doc.Save(filename);
         }
         #endregion
 

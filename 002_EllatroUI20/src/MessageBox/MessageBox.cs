@@ -2,7 +2,7 @@
  * A modal message dialog whose height switches between two marker labels. Collapsed, it shows the
  * icon, message and buttons; expanded, it also shows a read-only details text box. Every
  * constructor chains to the parameterless one, then collapses the form, sets the caption through
- * SetCaptionByMessageType, uses the message type as the icon index and fills in the texts. The
+ * SetCaptionByMessageType, maps the message type to an icon index and fills in the texts. The
  * save button writes the message and details to a file the user chooses.
  */
 using System;
