@@ -56,7 +56,8 @@ namespace StdTimeCtrlBoard
 
             //PWM
             SetChannelValue(channel, item, PWML_CHECKBOX, () => TrueToNumber(chkPWML.Checked));
-            SetChannelValue(channel, item, Labels.TXTPWMTitle, () => PwmGraph.GetSelectIndex());
+            //PwmGraph未显示过时没有选择, 按其Load的默认值"+"(1)
+            SetChannelValue(channel, item, Labels.TXTPWMTitle, () => PwmGraph.GetSelectIndex() < 0 ? 1 : PwmGraph.GetSelectIndex());
 
             //CLO
             SetChannelValue(channel, item, CLO_CHECKBOX, () => TrueToNumber(chkCLO.Checked));

@@ -25,6 +25,7 @@ static class Program
 {
     static void Main()
     {
+        Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory; // parts.rdlc and parts.csv go next to the exe
         // DynamicReport: add a data set and a one-column table to an RDLC file.
         File.WriteAllText("parts.rdlc", "<Report xmlns=\"http://schemas.microsoft.com/sqlserver/reporting/2005/01/reportdefinition\"><Body><Height>2cm</Height></Body><Width>16cm</Width></Report>");
         var report = new DynamicReport("parts.rdlc");
