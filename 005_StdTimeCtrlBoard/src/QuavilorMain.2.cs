@@ -36,7 +36,7 @@ namespace StdTimeCtrlBoard
                     string strFileName = saveFileDialog.FileName;
                     using (FileStream fs = new FileStream(strFileName, FileMode.Create, FileAccess.Write))
                     {
-                        using (StreamWriter sw = new StreamWriter(fs, Encoding.UTF8))
+                        using (StreamWriter sw = new StreamWriter(fs, Encoding.UTF8) { NewLine = "\r\n" }) //the line end LoadCsvParam splits on
                         {
                             string head1 = "Key," + MessageTips.MainCVSChannelOneMsg;
                             if (rbChannel2.Enabled && ChannelTwoConfig != null && ChannelTwoConfig.Keys.Count > 2)
@@ -1115,7 +1115,7 @@ namespace StdTimeCtrlBoard
             int minute = now.Minute;
             int second = now.Second;
             var timeTlvArrays = new byte[] { (byte)year, (byte)month, (byte)day, (byte)hour, (byte)minute, (byte)second };
-            Array.Copy(timeTlvArrays, 0, datas, timeTlvIndex, timeTlvArrays.Length);
+            if (!isready && ChannelType != 2) Array.Copy(timeTlvArrays, 0, datas, timeTlvIndex, timeTlvArrays.Length); //80 starts channel 2 on a two-channel board
         }
 
         #endregion

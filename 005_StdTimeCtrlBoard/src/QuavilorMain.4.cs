@@ -270,7 +270,7 @@ namespace StdTimeCtrlBoard
             }
             if (ir.IsCompleted)
             {
-                var obj = (ProgressForm)ir.AsyncState;
+                var obj = (Form)ir.AsyncState;
                 if (obj != null)
                 {
                     this.Invoke(new Action<Form>(CloseProgress), new object[] { obj });
@@ -300,7 +300,7 @@ namespace StdTimeCtrlBoard
                     var fileContent = System.IO.File.ReadAllBytes(filePath);
 
                     Action<byte[], string, byte, Action<int>> funcBurnFireware = ClkRWManager.BurnFireware;
-                    ProgressForm progForm = new ProgressForm();
+                    var progForm = progressFormFireware = new ProgressFormNew(); // the progress callback fills this window, so show it
                     AsyncCallback callBack = new AsyncCallback(FirmwareUpgradeCallBack);
                     byte deviceId = (byte)GetDeviceId();
                     string portStr = this.lblPortSet.Text;
@@ -537,7 +537,7 @@ namespace StdTimeCtrlBoard
             try
             {
                var readBuffer = ClkRWManager.ReadPowerType(lblPortSet.Text, deviceId,new byte[0]);
-                driverType = readBuffer[0];
+                driverType = readBuffer[3]; // the reply is 55 len 35 content sum: the type is the content byte
                 gbDriverType.Enabled = false;
                 PowerType = driverType;
             }

@@ -1,0 +1,128 @@
+// QuavilorMain's jobs (the window Program opens with Custom=quavilor), pressed through its toolbar against the board
+// stand-in (BoardFixture); the dialogs they open are answered by Dialogs.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MireNo;
+using StdTimeCtrlBoard;
+using StdTimeCtrlBoard.Helper;
+using Xunit;
+
+namespace Tests
+{
+    public class QuavilorMainTests : IClassFixture<BoardFixture>, IDisposable
+    {
+        static byte[] freshBoard;
+        readonly BoardFixture board;
+        QuavilorMain win;
+
+        public QuavilorMainTests(BoardFixture board)
+        {
+            this.board = board;
+            var config = new Configure();
+            config.SetConfigFile();
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Configure.dat"), config.ConfigFilePath, true);
+            if (freshBoard == null) freshBoard = ClkRWManager.ReadEEPROMData(0, 256, board.Port, 5);
+            ClkRWManager.WriteEEPROMData(freshBoard, board.Port, 5);
+            Ui.Run(() => { win = new QuavilorMain(); win.Show(); Get<Label>("lblPortSet").Text = board.Port; });
+        }
+
+        public void Dispose() { Ui.Run(() => win.Dispose()); }
+
+        [Fact]
+        public void Connection_ShowsTheBurnVersionAndUnlocksDriverType()
+        {
+            Assert.Equal(new[] { "Connection Check: Success" }, Press("tsBtnConnection", 1));
+            Ui.Run(() => Assert.True(Get<Label>("lblBurnVersion").Text == "Burn Version:2.1" && Get<ToolStripButton>("tsBtnDriverType").Enabled));
+        }
+
+        [Fact]
+        public void DriverType_ReadsTheBoardsTypeAndLocksTheChoice()
+        {
+            Press("tsBtnConnection", 1);
+            Assert.Empty(Press("tsBtnDriverType", 0));
+            Ui.Run(() =>
+            {
+                Assert.True(Get<RadioButton>("rbCP").Checked && Get<int>("PowerType") == 2 && !Get<GroupBox>("gbDriverType").Enabled);
+                Assert.True(Get<ToolStripButton>("tsBtnRead").Enabled && Get<ToolStripButton>("tsBtnLoad").Enabled && Get<ToolStripButton>("tsBtnFirmwareUpgrade").Enabled);
+            });
+        }
+
+        [Fact]
+        public void Read_FillsTheWindowAndEnablesProgramAndSave()
+        {
+            Ready();
+            Assert.Equal(new[] { "Read: Success" }, Press("tsBtnRead", 1));
+            Ui.Run(() =>
+            {
+                Assert.Equal(new[] { "500", "700", "40", "SN-FLASH-00000000001", "4529222000535", "1.3", "0" },
+                    new[] { "txtAOC", "txtAOCMax", "txtAOCPower", "txtSerialNumber", "txtDTN", "lblDv", "cbAST" }.Select(n => Get<Control>(n).Text));
+                Assert.True(Get<RadioButton>("rbDIS1_10v").Checked && Get<ToolStripButton>("tsBtnProgram").Enabled && Get<ToolStripButton>("tsBtnSave").Enabled);
+            });
+        }
+
+        [Fact]
+        public void Program_WritesTheScreenAndReadsBack_AndRefusesAnotherDriverType()
+        {
+            Ready();
+            Press("tsBtnRead", 1);
+            Ui.Run(() => { Get<TextBox>("txtAOC").Text = "600"; Get<ComboBox>("cbAST").SelectedIndex = 3; Get<ComboBox>("cbFT").SelectedIndex = 2; });
+            Assert.Equal(new[] { "Program: Success" }, Press("tsBtnProgram", 1));
+            var image = ClkRWManager.ReadEEPROMData(0, 256, board.Port, 5);
+            Assert.Equal(new byte[] { 2, 88, 9, 8 }, new[] { image[1], image[2], image[56], image[87] });
+            Ui.Run(() => Get<TextBox>("txtAOC").Text = "1");
+            Press("tsBtnRead", 1);
+            Ui.Run(() => Assert.Equal(new[] { "600", "5", "2" }, new[] { "txtAOC", "cbAST", "cbFT" }.Select(n => Get<Control>(n).Text)));
+
+            Ui.Run(() => Get<RadioButton>("rbCLKS").Checked = true);
+            Assert.Equal(new[] { "Target driver type error: Source:CLKS but target:CP!" }, Press("tsBtnProgram", 1));
+        }
+
+        [Fact]
+        public void SaveThenLoad_GivesTheSameScreen()
+        {
+            string csv = Path.Combine(board.Dir, "profile.csv");
+            Ready();
+            Press("tsBtnRead", 1);
+            Assert.Equal(new[] { "Configuration file saved" }, Press("tsBtnSave", 1, Dialogs.Answer(Get<FileDialog>("saveFileDialog"), csv)));
+            Assert.Equal(new[] { "Drawing Number,4529222000535", "Driver Version:,1.3", "Custom,1" }, File.ReadAllLines(csv).Skip(2).SkipWhile(l => !l.StartsWith("Drawing")));
+            var saved = Screen();
+            Ui.Run(() => { Get<TextBox>("txtAOC").Text = "300"; Get<RadioButton>("rbDISNoDim").Checked = true; Get<TextBox>("txtDTN").Text = ""; });
+            Assert.Equal(new[] { "Configuration file loaded" }, Press("tsBtnLoad", 1, Dialogs.Answer(Get<FileDialog>("openFileDialog"), csv)));
+            Assert.Equal(saved, Screen());
+            Ui.Run(() => Assert.Equal("4529222000535", Get<TextBox>("txtDTN").Text));
+        }
+
+        [Fact]
+        public void FirmwareUpgrade_SendsTheFileWithItsProgressShown()
+        {
+            string bin = Path.Combine(board.Dir, "firmware.bin");
+            var firmware = new byte[8000];
+            new Random(4).NextBytes(firmware);
+            File.WriteAllBytes(bin, firmware);
+            Ready();
+            Form shown = null;
+            var answer = Dialogs.Answer(Get<FileDialog>("openFirmwareFileDialog"), bin);
+            Assert.Equal(new[] { "Firmware Upgrade: Success" }, Press("tsBtnFirmwareUpgrade", 1, f => { shown = f is ProgressFormNew ? f : shown; return answer(f); }));
+            Assert.Equal(firmware, File.ReadAllBytes(board.Port + ".fw"));
+            Ui.Run(() => Assert.True(shown == Get<ProgressFormNew>("progressFormFireware") && ((ProgressFormNew)shown).progressBar1.Value == 100));
+        }
+
+        void Ready() { Press("tsBtnConnection", 1); Press("tsBtnDriverType", 0); }
+
+        // The screen's values as SaveChannel takes them from the controls.
+        Dictionary<string, int> Screen()
+        {
+            var screen = new Dictionary<string, int>();
+            Ui.Run(() => win.GetType().GetMethod("SaveChannel", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(Dictionary<string, int>), typeof(DataSource), typeof(Dictionary<string, int>) }, null).Invoke(win, new object[] { screen, DataSource.UI, null }));
+            return screen;
+        }
+
+        string[] Press(string name, int count, Func<Form, bool> handle = null) { return Dialogs.Press(win, name, count, handle); }
+
+        T Get<T>(string field) { return Dialogs.Get<T>(win, field); }
+    }
+}
