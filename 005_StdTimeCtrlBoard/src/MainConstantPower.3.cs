@@ -202,12 +202,13 @@ namespace StdTimeCtrlBoard
                     datas[++startIndex] = (byte)(dic[lblMTPMax.Text]);
                     datas[++startIndex] = (byte)(dic[lblMTPWarm.Text] >> 8);
                     datas[++startIndex] = (byte)(dic[lblMTPWarm.Text]);
+                    datas[79] = (byte)(dic[lblMTPMin.Text]);
+                    datas[78] = (byte)(dic["NTCTYPE"]);
+                    if (ChannelType == 2) return; //104-107 are channel 2's CLO hours on a two-channel board
                     datas[106] = (byte)(dic[lblMTPWarm.Text + "zz"] >> 8);
                     datas[107] = (byte)(dic[lblMTPWarm.Text + "zz"]);
                     datas[104] = (byte)(dic[lblMTPMax.Text + "zz"] >> 8);
                     datas[105] = (byte)(dic[lblMTPMax.Text + "zz"]);
-                    datas[79] = (byte)(dic[lblMTPMin.Text]);
-                    datas[78] = (byte)(dic["NTCTYPE"]);
                 }
             }
         }
@@ -413,6 +414,7 @@ namespace StdTimeCtrlBoard
                 if (dic[DIS_CHECKBOX] == 1 && dic[Half + HalfDayGraph.EnableTitle] == 1)
                 {
                     datas[startIndex] = (byte)dic[HalfDayGraph.LocationTitle];
+                    if (ChannelType == 2) return; //0x58-0x67 is channel 2's on a two-channel board
                     for (int i = 0x58; i <= 0x67; i++)
                     {
                         datas[i] = (byte)dic["LocationName" + i];
@@ -445,7 +447,7 @@ namespace StdTimeCtrlBoard
             int startIndex = 0x00;
             ExplainBytes(datas, startIndex, dicFirmware, true);
             SaveChannel(ChannelOneConfig, DataSource.Other, dicFirmware);
-            if (rbChannel2.Enabled)
+            if (ChannelType == 2) //rbChannel2.Enabled reads false under the modal progress window
             {
                 startIndex = startIndex + 0x50;
                 Dictionary<string, int> dicFirmware2 = new Dictionary<string, int>();
@@ -481,7 +483,7 @@ namespace StdTimeCtrlBoard
                 ExplainMTPNTC(datas, startIndex, dicFirmware, isready);
             }
             startIndex += 4; ExplainAST(datas, startIndex, dicFirmware, isready);
-            ExplainFT(datas, 0x56, dicFirmware, isready);
+            if (isready || ChannelType != 2) ExplainFT(datas, 0x56, dicFirmware, isready); //87 is channel 2's on a two-channel board
             startIndex += 2; startIndex += 1; ExplainAll(datas, startIndex, dicFirmware, isready);
             startIndex = 0xa0; ExplainChannel(datas, startIndex, isready);
             if (startIndexold >= 0x50)
@@ -501,7 +503,7 @@ namespace StdTimeCtrlBoard
                 {
                     unitValue = (byte)(IsTestModel[TimeUnit] > 0 ? 1 : 0);
                 }
-                datas[startIndex] = unitValue;
+                if (!isready) datas[startIndex] = unitValue;
             }
             else
             {
@@ -509,7 +511,7 @@ namespace StdTimeCtrlBoard
                 {
                     unitValue = 1;
                 }
-                datas[startIndex] = unitValue;
+                if (!isready) datas[startIndex] = unitValue;
             }
 
             startIndex += 1; ExplainPWML(datas, startIndex, dicFirmware, isready);
@@ -583,7 +585,7 @@ namespace StdTimeCtrlBoard
             int nowMin = nowTime.Minute;
             int nowSecond = nowTime.Second;
             byte[] nowValue = { (byte)nowYear, (byte)nowMonth, (byte)nowDay, (byte)nowHour, (byte)nowMin, (byte)nowSecond };
-            System.Array.Copy(nowValue, 0, datas, startIndex, nowValue.Length);
+            if (!isready && ChannelType != 2) System.Array.Copy(nowValue, 0, datas, startIndex, nowValue.Length); //0x50 starts channel 2 on a two-channel board
         }
 
 

@@ -51,6 +51,8 @@ namespace StdTimeCtrlBoard
                     if (sourceType.ToLower() != targetType.ToLower())
                     {
                         new ClkMessage { Title = "Target driver type error", Content = string.Format("Source:{0} but target:{1}!", sourceType, targetType) }.ShowDialog(this);
+                        if (TcpVis.Checked) { ClkRWManager.SetSLType(lblPortSet.Text, 0x05, new byte[1]); ClkRWManager.Set1200Type(lblPortSet.Text, 0x05); }
+                        ClkRWManager.ExitBurnModeEnd(lblPortSet.Text, 0x05);//退出编程模式
                         return;
                     }
                 }
@@ -202,7 +204,7 @@ namespace StdTimeCtrlBoard
                 {
                     SaveChannel(ChannelOneConfig, DataSource.UI);
                 }
-                if (rbChannel2.Enabled && rbChannel2.Checked)
+                if (ChannelType == 2 && rbChannel2.Checked)
                 {
                     SaveChannel(ChannelTwoConfig, DataSource.UI);
                 }
@@ -214,7 +216,7 @@ namespace StdTimeCtrlBoard
                     }
                     int startIndex = 0;
                     ExplainBytes(ReadBytes, startIndex, ChannelOneConfig);
-                    if (rbChannel2.Enabled && ChannelTwoConfig.Count > 2)
+                    if (ChannelType == 2 && ChannelTwoConfig.Count > 2)
                     {
                         startIndex = startIndex + 80;
                         ExplainBytes(ReadBytes, startIndex, ChannelTwoConfig);

@@ -97,7 +97,7 @@ namespace StdTimeCtrlBoard
         private void Test(object obj)
         {
             Random rd = new Random();
-            txtAOC.Text = rd.Next(0, CloPMax).ToString();
+            txtAOC.Text = rd.Next(GetMinValue(), Convert.ToInt32(txtAOCMax.Text) + 1).ToString(); //a valid AOC, so that each round programs
             //发送配置信息
             SaveChannel(ChannelOneConfig, DataSource.UI, null);
             SaveChannel(ChannelTwoConfig, DataSource.UI, null);
@@ -457,6 +457,7 @@ namespace StdTimeCtrlBoard
             chkAOC.Checked = moduleConfig != null && moduleConfig.AocEnable && chkAll.Checked;
             chkMTP.Checked = moduleConfig != null && moduleConfig.MtpEnable && chkAll.Checked;
             chkAST.Checked = moduleConfig != null && moduleConfig.AstEnable && chkAll.Checked;
+            chkFT.Checked = moduleConfig != null && moduleConfig.FtEnable && chkAll.Checked;
             chkSetModule.Checked = moduleConfig != null && moduleConfig.SmwEnable && chkAll.Checked;
             chkDIS.Checked = moduleConfig != null && moduleConfig.DisEnable && chkAll.Checked;
             chkCLO.Checked = moduleConfig != null && moduleConfig.CloEnable && chkAll.Checked;
@@ -618,7 +619,7 @@ namespace StdTimeCtrlBoard
             {
                 byte[] de = MireNo.ClkRWManager.ReadPowerType(lblPortSet.Text, (byte)DeviceIDType.CP, new byte[0]);
                 rbCP.Checked = true;
-                power = de[0];
+                power = de[3]; //content[0] of the reply 55 len 35 content sum
 
                 byte[] bdv = MireNo.ClkRWManager.GetBurnDeviceVersion(lblPortSet.Text, (byte)DeviceIDType.CP);
                 if (bdv == null || bdv.ToList().Sum((byte p) => p) <= 0)
@@ -637,7 +638,7 @@ namespace StdTimeCtrlBoard
                         if (re[0] == 0)//成功
                         {
                             de = MireNo.ClkRWManager.ReadPowerTypeNew2(lblPortSet.Text, (byte)DeviceIDType.CP, new byte[0]);
-                            power = de[0];
+                            power = de[3];
                             if (de[1] > 1)
                             {
                                 TcpVis.Checked = true;

@@ -194,11 +194,17 @@ namespace StdTimeCtrlBoard
             }
             cbmNTC.SelectedIndex = items["NTCTYPE"];
             hSb_StopDim.Value = hSb_StopDim.Minimum;
-            hsb_StartDim.Value = items[lblMTPMax.Text + "zz"];
-            hSb_StopDim.Value = items[lblMTPWarm.Text + "zz"];
-            hSb_Dimlevel.Value = items[lblMTPMin.Text];
+            //a board value outside the NTC range (e.g. an unset 0) shows as the nearest limit
+            hsb_StartDim.Value = InRange(hsb_StartDim, items[lblMTPMax.Text + "zz"]);
+            hSb_StopDim.Value = InRange(hSb_StopDim, items[lblMTPWarm.Text + "zz"]);
+            hSb_Dimlevel.Value = InRange(hSb_Dimlevel, items[lblMTPMin.Text]);
             radioButton2.Checked = NumberToTrue(items[Enable_MTP]);
             radioButton1.Checked = NumberToTrue(items[rbMTPDisable.Text]);
+        }
+
+        private static int InRange(ScrollBar bar, int value)
+        {
+            return Math.Max(bar.Minimum, Math.Min(bar.Maximum, value));
         }
 
         private void LoadAST(Dictionary<string, int> items)

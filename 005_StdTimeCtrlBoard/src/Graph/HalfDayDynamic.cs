@@ -509,7 +509,6 @@ namespace StdTimeCtrlBoard.Graph
         {
             cbLocation.DataSource = null;
             InitLocation();
-            showdialog = false;
         }
 
         /// <summary>

@@ -330,7 +330,7 @@ namespace StdTimeCtrlBoard.Helper
                 ntc.Name = GetNodeAttributeValue(node, "name");
                 ntc.Interval = Convert.ToInt32(GetNodeAttributeValue(node, "interval"));
                 //获取mtpwarm
-                XmlNode xmlMtpWarm = xml.SelectSingleNode("Root/ntcs/ntc/mtpwarm");
+                XmlNode xmlMtpWarm = node.SelectSingleNode("mtpwarm");
                 if (xmlMtpWarm != null)
                 {
                     MTP mtp = new MTP();
@@ -341,7 +341,7 @@ namespace StdTimeCtrlBoard.Helper
                 }
 
                 //获取mtpMax
-                XmlNode xmlMtpMax = xml.SelectSingleNode("Root/ntcs/ntc/mtpmax");
+                XmlNode xmlMtpMax = node.SelectSingleNode("mtpmax");
                 if (xmlMtpMax != null)
                 {
                     MTP mtp = new MTP();
@@ -352,7 +352,7 @@ namespace StdTimeCtrlBoard.Helper
                 }
 
                 //获取mtpDimLevel
-                XmlNode xmlMtpDimLevel = xml.SelectSingleNode("Root/ntcs/ntc/mtpdimlevel");
+                XmlNode xmlMtpDimLevel = node.SelectSingleNode("mtpdimlevel");
                 if (xmlMtpDimLevel != null)
                 {
                     MTP mtp = new MTP();
@@ -645,6 +645,8 @@ namespace StdTimeCtrlBoard.Helper
                 SetNodeAttributeValue(node, "mtpenable", config.MtpEnable.ToString());
                 SetNodeAttributeValue(node, "disenable", config.DisEnable.ToString());
                 SetNodeAttributeValue(node, "cloenable", config.CloEnable.ToString());
+                SetNodeAttributeValue(node, "pwmlenable", config.PwmlEnable.ToString());
+                SetNodeAttributeValue(node, "ftenable", config.FtEnable.ToString());
                 SetNodeAttributeValue(node, "ntcenable", config.NtcEnable.ToString());
             }
             xml.Save(Path);
