@@ -41,7 +41,8 @@ namespace Tests
             for (int i = 0; i < 100 && string.IsNullOrEmpty((string)domain.GetData("shown")); i++) Thread.Sleep(200);
             Assert.Equal(window, domain.GetData("shown"));
             domain.DoCallBack(CloseShown);
-            Assert.True(main.Join(10000));
+            Assert.True(main.Join(10000)); // the domain is left loaded: unloading one that ran WinForms now and then corrupted Mono's heap
+            File.Delete(config);
         }
 
         // The message loop goes idle once the window is up and its Load has ended (Application.DoEvents does not idle).
