@@ -264,8 +264,9 @@ namespace Tests
             {
                 Assert.Equal(new[] { "Read: Success" }, Press("tsBtnRead", 1));
                 Ui.Run(() => Assert.Equal(new[] { 300, 1, 20, 90 }, new[] { "Module Current", "Smart Midnight ClockDIM", "1-10V Min dim level_y", "1-10V Max dim level_y" }.Select(k => win.ChannelTwoConfig[k])));
-                Ui.Run(() => // the channel switch shows each channel
+                Ui.Run(() => // the channel switch shows each channel; a click on the one shown changes nothing
                 {
+                    Get<RadioButton>("rbChannel1").PerformClick();
                     Get<RadioButton>("rbChannel2").PerformClick();
                     Assert.True(Get<TextBox>("txtAOC").Text == "300" && Get<RadioButton>("rbDISID").Checked);
                     Get<RadioButton>("rbChannel1").PerformClick();

@@ -706,6 +706,7 @@ namespace StdTimeCtrlBoard
 
         private void rbChannel_Click(object sender, EventArgs e)
         {
+            if (sender == shownChannel) return; //a click on the channel shown would copy it into the other
             this.Cursor = Cursors.WaitCursor;
             SaveChannel();
 

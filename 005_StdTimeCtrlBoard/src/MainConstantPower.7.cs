@@ -162,8 +162,11 @@ namespace StdTimeCtrlBoard
         /// <summary>
         /// 加载当前显示的通道
         /// </summary>
+        private RadioButton shownChannel; //the channel on screen
+
         private void LoadChannel()
         {
+            shownChannel = rbChannel1.Checked ? rbChannel1 : rbChannel2;
             if (rbChannel1.Checked)
             {
                 LoadChannel(ChannelOneConfig);
