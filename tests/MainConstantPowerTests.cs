@@ -15,29 +15,9 @@ using Xunit;
 
 namespace Tests
 {
-    public class MainConstantPowerTests : IClassFixture<BoardFixture>, IDisposable
+    public class MainConstantPowerTests : BoardWindowTests<MainConstantPower>
     {
-        static byte[] freshBoard;
-        readonly BoardFixture board;
-        MainConstantPower win;
-
-        public MainConstantPowerTests(BoardFixture board)
-        {
-            this.board = board;
-            var config = new Configure();
-            config.SetConfigFile();
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Configure.dat"), config.ConfigFilePath, true);
-            if (freshBoard == null) freshBoard = ClkRWManager.ReadEEPROMData(0, 256, board.Port, 5);
-            ClkRWManager.WriteEEPROMData(freshBoard, board.Port, 5);
-            Ui.Run(() => { win = new MainConstantPower(); win.Show(); Get<Label>("lblPortSet").Text = board.Port; });
-        }
-
-        public void Dispose()
-        {
-            Ui.Run(() => win.Dispose());
-            GC.Collect(); // libgdiplus frees fonts unsafely across threads: finalize them while no window works
-            GC.WaitForPendingFinalizers();
-        }
+        public MainConstantPowerTests(BoardFixture board) : base(board) { }
 
         [Fact]
         public void Connection_ShowsBurnVersionAndEnablesToolbar_OrReportsNoBoard()
@@ -281,17 +261,6 @@ namespace Tests
 
         string[] Load(string csv) { return Press("tsBtnLoad", 1, Answer("openFileDialog", csv)); }
 
-        Dictionary<string, int> Screen()
-        {
-            Dictionary<string, int> screen = null;
-            Ui.Run(() => { screen = new Dictionary<string, int>(); win.GetType().GetMethod("SaveChannel", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(Dictionary<string, int>), typeof(DataSource), typeof(Dictionary<string, int>) }, null).Invoke(win, new object[] { screen, DataSource.UI, null }); });
-            return screen;
-        }
-
         Func<Form, bool> Answer(string field, string path) { return Dialogs.Answer(Get<FileDialog>(field), path); }
-
-        string[] Press(string name, int count, Func<Form, bool> handle = null) { return Dialogs.Press(win, name, count, handle); }
-
-        T Get<T>(string field, object o = null) { return Dialogs.Get<T>(o ?? win, field); }
     }
 }

@@ -13,24 +13,9 @@ using Xunit;
 
 namespace Tests
 {
-    public class QuavilorMainTests : IClassFixture<BoardFixture>, IDisposable
+    public class QuavilorMainTests : BoardWindowTests<QuavilorMain>
     {
-        static byte[] freshBoard;
-        readonly BoardFixture board;
-        QuavilorMain win;
-
-        public QuavilorMainTests(BoardFixture board)
-        {
-            this.board = board;
-            var config = new Configure();
-            config.SetConfigFile();
-            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Configure.dat"), config.ConfigFilePath, true);
-            if (freshBoard == null) freshBoard = ClkRWManager.ReadEEPROMData(0, 256, board.Port, 5);
-            ClkRWManager.WriteEEPROMData(freshBoard, board.Port, 5);
-            Ui.Run(() => { win = new QuavilorMain(); win.Show(); Get<Label>("lblPortSet").Text = board.Port; });
-        }
-
-        public void Dispose() { Ui.Run(() => win.Dispose()); }
+        public QuavilorMainTests(BoardFixture board) : base(board) { }
 
         [Fact]
         public void Connection_ShowsTheBurnVersionAndUnlocksDriverType()
@@ -112,17 +97,5 @@ namespace Tests
         }
 
         void Ready() { Press("tsBtnConnection", 1); Press("tsBtnDriverType", 0); }
-
-        // The screen's values as SaveChannel takes them from the controls.
-        Dictionary<string, int> Screen()
-        {
-            var screen = new Dictionary<string, int>();
-            Ui.Run(() => win.GetType().GetMethod("SaveChannel", BindingFlags.NonPublic | BindingFlags.Instance, null, new[] { typeof(Dictionary<string, int>), typeof(DataSource), typeof(Dictionary<string, int>) }, null).Invoke(win, new object[] { screen, DataSource.UI, null }));
-            return screen;
-        }
-
-        string[] Press(string name, int count, Func<Form, bool> handle = null) { return Dialogs.Press(win, name, count, handle); }
-
-        T Get<T>(string field) { return Dialogs.Get<T>(win, field); }
     }
 }

@@ -53,13 +53,13 @@ namespace Tests
         [Fact]
         public void PortForm_OpensWithTheSavedPort()
         {
-            Ui.Run(() => { using (var f = new PortForm()) { f.Show(); Assert.Equal("COM7", Field<ComboBox>(f, "cbPortName").Text); } });
+            Ui.Run(() => { using (var f = new PortForm()) { f.Show(); Assert.Equal("COM7", Dialogs.Get<ComboBox>(f, "cbPortName").Text); } });
         }
 
         [Fact]
         public void DriverVersion_OpensWithTheSoftwareVersion()
         {
-            Ui.Run(() => { using (var f = new DriverVersion()) { f.Show(); Assert.Equal("About us 2.7", f.Text + " " + Field<Label>(f, "lblSoftwareValue").Text); } });
+            Ui.Run(() => { using (var f = new DriverVersion()) { f.Show(); Assert.Equal("About us 2.7", f.Text + " " + Dialogs.Get<Label>(f, "lblSoftwareValue").Text); } });
         }
 
         [Fact]
@@ -86,7 +86,7 @@ namespace Tests
                 using (var f = new ClkMessage { Title = "Connection Check", Content = "Success" })
                 {
                     f.Show();
-                    Assert.Equal("Connection Check: Success", Field<Label>(f, "lblTitle").Text + ": " + Field<Label>(f, "lblContent").Text);
+                    Assert.Equal("Connection Check: Success", Dialogs.Get<Label>(f, "lblTitle").Text + ": " + Dialogs.Get<Label>(f, "lblContent").Text);
                 }
             });
         }
@@ -124,8 +124,8 @@ namespace Tests
                 {
                     win.Show();
                     Call(win, "tabControl_Click", null, EventArgs.Empty); // the NTC tab takes its ranges when first clicked
-                    Field<TextBox>(win, "txtAOCMax").Text = "700"; // as a Read fills it
-                    Field<RadioButton>(win, "radioButton2").Checked = Field<RadioButton>(win, "rbCLOEnable").Checked = true; // NTC and CLO go into the image
+                    Dialogs.Get<TextBox>(win, "txtAOCMax").Text = "700"; // as a Read fills it
+                    Dialogs.Get<RadioButton>(win, "radioButton2").Checked = Dialogs.Get<RadioButton>(win, "rbCLOEnable").Checked = true; // NTC and CLO go into the image
                     Dictionary<string, int> screen = new Dictionary<string, int>(), read = new Dictionary<string, int>(), back = new Dictionary<string, int>();
                     var image = new byte[256];
                     Call(win, "SaveChannel", screen, DataSource.UI, null);
@@ -136,11 +136,6 @@ namespace Tests
                     Assert.Equal(screen, back);
                 }
             });
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).GetValue(o);
         }
 
         static void Call(object o, string name, params object[] args)
