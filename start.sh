@@ -7,7 +7,7 @@ dotnet build -v q -nologo 005_StdTimeCtrlBoard/StdTimeCtrlBoard.csproj
 dotnet build -v q -nologo stubs/BoardStandIn.csproj
 gcc -shared -fPIC -o stubs/libptyioctl.so stubs/ptyioctl.c -ldl
 cd 005_StdTimeCtrlBoard/bin/Debug
-sed -i "s#key=\"Custom\" value=\"[^\"]*\"#key=\"Custom\" value=\"$1\"#" StdTimeCtrlBoard.exe.config
+sed -i "s#<add key=\"Custom\"[^>]*>#<add key=\"Custom\" value=\"$1\" />#" StdTimeCtrlBoard.exe.config
 mono ../../../stubs/bin/Debug/BoardStandIn.exe COM7 $BOARD_OPTIONS & BOARD=$!
 trap 'kill $BOARD' EXIT
 export MONO_IOMAP=all LD_PRELOAD=$PWD/../../../stubs/libptyioctl.so

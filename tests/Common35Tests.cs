@@ -283,9 +283,17 @@ namespace Tests
                 cmd.SetParameterValue("total", (object)7);
                 Assert.Equal(7, cmd.GetParameterValue_Int32("total"));
                 Assert.True(cmd.IsParameterValueExist("total"));
+                Assert.False(cmd.IsParameterValueExist("missing"));
                 cmd.SetParameterValue("name", "longer");
                 Assert.Equal(7, cmd.GetParameter("name").Size);
             }
+        }
+
+        [Fact]
+        public void HttpContextUtils_RandomDigitsAndPasswordsHaveTheirLengthAndEveryDigit()
+        {
+            Assert.Equal("0123456789", string.Concat(HttpContextUtils.RndNum(500).Distinct().OrderBy(c => c)));
+            Assert.Equal(new[] { 7, 8 }, new[] { HttpContextUtils.GetRandomPassword(7).Length, HttpContextUtils.GetRandomPassword(8).Length });
         }
 
         [Fact]

@@ -77,6 +77,9 @@ namespace Tests
             Assert.Equal(new[] { "Configuration file loaded" }, Load(csv));
             Assert.Equal(saved, Screen());
 
+            File.WriteAllText(bad, File.ReadAllText(csv).Replace("Driver Type,CP", "Driver Type,50WDCDC"));
+            Assert.Equal(new[] { "Configuration file loaded" }, Load(bad));
+            Ui.Run(() => Assert.True(Get<RadioButton>("rb_50WDCDC").Checked));
             File.WriteAllText(bad, File.ReadAllText(csv).Replace("Module Current,500", "Module Current,5x0"));
             Assert.Equal(new[] { "Loading the configuration file failed" }, Load(bad));
         }
@@ -135,7 +138,7 @@ namespace Tests
             Press("tsBtnRead", 1);
             Ui.Run(() => Get<Button>("btnStart").Visible = Get<Button>("btnEnd").Visible = true); // as IsTest=true shows them
             Press("btnStart", 0);
-            Assert.Equal(new[] { "Program: Success", "Program: Success" }, Press(null, 2));
+            Assert.All(Press(null, 2), m => Assert.True(m == "Program: Success" || m.StartsWith("Invalid input:AOC Current"), m)); // a random AOC of 0..99
             Assert.Equal(new[] { "Test end" }, Press("btnEnd", 1));
             int count = 0;
             Thread.Sleep(1000); // the round under way ends
@@ -240,9 +243,17 @@ namespace Tests
             image[160] = 2;
             ClkRWManager.WriteEEPROMData(image, board.Port, 5);
             Connect();
+            int locations = 0;
+            Ui.Run(() => locations = win.HalfDayGraph.LocationCount);
             for (int i = 0; i < 2; i++)
             {
                 Assert.Equal(new[] { "Read: Success" }, Press("tsBtnRead", 1));
+                Ui.Run(() => // no location name nor NTC Start/Stop Dim (1286, 1800) from channel 2's bytes; Dim level is byte 79
+                {
+                    var dim = new[] { "hsb_StartDim", "hSb_StopDim", "hSb_Dimlevel" }.Select(n => Get<HScrollBar>(n).Value).ToArray();
+                    Assert.Equal(new[] { locations, 40 }, new[] { win.HalfDayGraph.LocationCount, dim[2] });
+                    Assert.True(dim[0] != 1286 && dim[1] != 1800, string.Join(",", dim));
+                });
                 Ui.Run(() => Assert.Equal(new[] { 300, 1, 20, 90 }, new[] { "Module Current", "Smart Midnight ClockDIM", "1-10V Min dim level_y", "1-10V Max dim level_y" }.Select(k => win.ChannelTwoConfig[k])));
                 Ui.Run(() => // the channel switch shows each channel; a click on the one shown changes nothing
                 {

@@ -96,6 +96,37 @@ namespace Tests
             Ui.Run(() => Assert.True(shown == Get<ProgressFormNew>("progressFormFireware") && ((ProgressFormNew)shown).progressBar1.Value == 100));
         }
 
+        [Fact]
+        public void TwoChannelBoard_ChannelTwoIsReadProgrammedAndSavedApart()
+        {
+            string csv = Path.Combine(board.Dir, "two.csv");
+            var image = (byte[])freshBoard.Clone();
+            Array.Copy(image, 0, image, 0x50, 73);
+            image[0x51] = 0x01; image[0x52] = 0x2C; image[160] = 2; // channel 2: 300 mA
+            ClkRWManager.WriteEEPROMData(image, board.Port, 5);
+            Ready();
+            Press("tsBtnRead", 1);
+            Ui.Run(() =>
+            {
+                Get<RadioButton>("rbChannel2").PerformClick();
+                Assert.Equal("300", Get<TextBox>("txtAOC").Text);
+                Get<TextBox>("txtAOC").Text = "400";
+            });
+            Assert.Equal(new[] { "Program: Success" }, Press("tsBtnProgram", 1));
+            image[0x51] = 0x01; image[0x52] = 0x90; // channel 2 gets 400 mA, the rest of its block stays
+            Assert.Equal(image.Skip(0x50).Take(73), ClkRWManager.ReadEEPROMData(0, 256, board.Port, 5).Skip(0x50).Take(73));
+            Ui.Run(() => Get<TextBox>("txtAOC").Text = "1");
+            Press("tsBtnRead", 1);
+            Ui.Run(() =>
+            {
+                Assert.Equal("400", Get<TextBox>("txtAOC").Text);
+                Get<RadioButton>("rbChannel1").PerformClick();
+                Assert.Equal("500", Get<TextBox>("txtAOC").Text);
+            });
+            Press("tsBtnSave", 1, Dialogs.Answer(Get<FileDialog>("saveFileDialog"), csv));
+            Assert.Contains("Module Current,500,400", File.ReadAllLines(csv));
+        }
+
         void Ready() { Press("tsBtnConnection", 1); Press("tsBtnDriverType", 0); }
     }
 }

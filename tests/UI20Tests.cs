@@ -166,12 +166,14 @@ namespace Tests
                 ECSMessage.Show("Own title", MessageType.Warning, "Careful");
                 PressWhenShown("btn_OK", captions, icons);
                 var asked = ECSMessage.ShowAsk("Ask title", MessageType.Error, "Retry?");
+                PressWhenShown("btn_Cancel", captions, icons);
+                Assert.Equal(DialogResult.Cancel, AskForm.ShowAsk("Form title", "Go on?", false));
                 Application.ThreadException -= record;
 
                 Assert.Equal(ResultType.Yes, asked);
                 Assert.Empty(errors);
-                Assert.Equal(new[] { 0, 1, 1, 2, 1, 2 }, icons);
-                Assert.Equal(new[] { "Own title", "Ask title" }, captions.Skip(4));
+                Assert.Equal(new[] { 0, 1, 1, 2, 1, 2 }, icons.Take(6));
+                Assert.Equal(new[] { "Own title", "Ask title", "Form title" }, captions.Skip(4));
             });
         }
 

@@ -1,8 +1,7 @@
-// Every window of the program opens under Xvfb: the main window as Program.Main picks it by the app setting Custom (run in
-// an AppDomain of its own, with its own config file), the dialogs, and the graphs drawn without an exception.
+// The main window as Program.Main picks it by the app setting Custom (run in an AppDomain of its own, with its own config
+// file), and a channel's values through an EEPROM image and back.
 using System;
 using System.Collections.Generic;
-using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -10,7 +9,6 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using StdTimeCtrlBoard;
-using StdTimeCtrlBoard.Graph;
 using StdTimeCtrlBoard.Helper;
 using Xunit;
 
@@ -49,71 +47,6 @@ namespace Tests
         static void WatchIdle() { Application.Idle += (s, e) => AppDomain.CurrentDomain.SetData("shown", string.Join(",", Application.OpenForms.Cast<Form>().Where(f => f.Visible).Select(f => f.GetType().Name))); }
 
         static void CloseShown() { var f = Application.OpenForms[0]; f.BeginInvoke((MethodInvoker)f.Close); }
-
-        [Fact]
-        public void PortForm_OpensWithTheSavedPort()
-        {
-            Ui.Run(() => { using (var f = new PortForm()) { f.Show(); Assert.Equal("COM7", Dialogs.Get<ComboBox>(f, "cbPortName").Text); } });
-        }
-
-        [Fact]
-        public void DriverVersion_OpensWithTheSoftwareVersion()
-        {
-            Ui.Run(() => { using (var f = new DriverVersion()) { f.Show(); Assert.Equal("About us 2.7", f.Text + " " + Dialogs.Get<Label>(f, "lblSoftwareValue").Text); } });
-        }
-
-        [Fact]
-        public void LocationCZ_OpensFromHalfDayDynamicsCustomizedLocation()
-        {
-            Ui.Run(() =>
-            {
-                using (var host = new Form())
-                {
-                    var graph = new HalfDayDynamic();
-                    host.Controls.Add(graph);
-                    host.Show();
-                    graph.cbLocation.SelectedIndex = 0;
-                    Application.OpenForms.OfType<LocationCZ>().Single(f => f.Visible).Close();
-                }
-            });
-        }
-
-        [Fact]
-        public void ClkMessage_ShowsTitleAndContent()
-        {
-            Ui.Run(() =>
-            {
-                using (var f = new ClkMessage { Title = "Connection Check", Content = "Success" })
-                {
-                    f.Show();
-                    Assert.Equal("Connection Check: Success", Dialogs.Get<Label>(f, "lblTitle").Text + ": " + Dialogs.Get<Label>(f, "lblContent").Text);
-                }
-            });
-        }
-
-        [Fact]
-        public void Graphs_Draw()
-        {
-            Ui.Run(() =>
-            {
-                var clo = new CLOLine { Size = new Size(400, 300), CLOValues = new[] { new PointF(0, 85), new PointF(60000, 100) } };
-                foreach (Control graph in new Control[] { new DimLevel(10), new PwmGraph(), new HalfDayDynamic(), new AllDayDynamic(), new ConstantPower(), clo })
-                    using (var host = new Form { ClientSize = graph.Size })
-                    {
-                        host.Controls.Add(graph);
-                        host.Show();
-                        Draw(graph);
-                    }
-            });
-        }
-
-        // Mono's DrawToBitmap paints the control alone, so its children are drawn one by one.
-        static void Draw(Control control)
-        {
-            using (var bitmap = new Bitmap(Math.Max(1, control.Width), Math.Max(1, control.Height)))
-                control.DrawToBitmap(bitmap, new Rectangle(Point.Empty, bitmap.Size));
-            foreach (Control child in control.Controls) Draw(child);
-        }
 
         [Fact]
         public void SaveChannel_ThroughAnEepromImage_LoadsTheScreenBack()

@@ -56,7 +56,7 @@ namespace Ellatro.Common35 {
 		}
 
 		public static DbParameter GetParameter(this DbCommand cmd, string parameterName) {
-			return cmd.Parameters[parameterName];
+			return cmd.Parameters.Contains(parameterName) ? cmd.Parameters[parameterName] : null;
 		}
 
 		/// <summary> 返回Output,InputOutput 类型的Parameter </summary>

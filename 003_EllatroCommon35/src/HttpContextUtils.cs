@@ -946,7 +946,7 @@ namespace Ellatro.Common35
 			Random rnd = new Random();
 			for (int i = 1; i < VcodeNum + 1; i++)
 			{
-				int t = rnd.Next(9);
+				int t = rnd.Next(10);
 				sb.AppendFormat("{0}", t);
 			}
 			return sb.ToString();
@@ -984,7 +984,7 @@ namespace Ellatro.Common35
 		public static string GetRandomPassword(int length)
 		{
 			// Create a byte array to hold the random value.
-			byte[] randomnumber = new byte[length / 2];
+			byte[] randomnumber = new byte[(length + 1) / 2];
 
 			// Create a new instance of the RNGCryptoServiceProvider.
 			System.Security.Cryptography.RNGCryptoServiceProvider rng = new System.Security.Cryptography.RNGCryptoServiceProvider();
@@ -1001,7 +1001,7 @@ namespace Ellatro.Common35
 			}
 
 
-			return sb.ToString();
+			return sb.ToString(0, length);
 		}
 
 		/// <summary>

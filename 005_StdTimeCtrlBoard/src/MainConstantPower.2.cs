@@ -708,7 +708,7 @@ namespace StdTimeCtrlBoard
 
                         using (FileStream fileStream = new FileStream(sPath, FileMode.Create, FileAccess.Write))
                         {
-                            using (StreamWriter sw = new StreamWriter(fileStream, Encoding.UTF8) { NewLine = "\r\n" }) //the line end LoadCsvParam splits on
+                            using (StreamWriter sw = new StreamWriter(fileStream, Encoding.UTF8) { NewLine = "\r\n" })//导入按\r\n分行
                             {
                                 //驱动类型，数据大小
                                 string key_title = "Key," + MessageTips.MainCVSChannelOneMsg;//通道1数据
@@ -985,7 +985,7 @@ namespace StdTimeCtrlBoard
                         if (Common.IsConstantPower())
                         {
                             short maxAoc = Convert.ToInt16(this.txtAOCMax.Text);
-                            short aoc = Convert.ToInt16(dic[lblAOC.Text]); //the channel's own AOC
+                            short aoc = Convert.ToInt16(dic[lblAOC.Text]);
 
                             if (aoc >= maxAoc)
                             {

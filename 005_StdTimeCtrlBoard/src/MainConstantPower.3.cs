@@ -190,9 +190,10 @@ namespace StdTimeCtrlBoard
                 dic.Add(lblMTPMax.Text, mtpMaxTemperature);
                 dic.Add(lblMTPWarm.Text, mtpEndWarmTemperature);
                 dic.Add(lblMTPMin.Text, (int)datas[79]);
+                dic.Add("NTCTYPE", (int)datas[78]);
+                if (ChannelType == 2) return;//双通道时104-107为通道2的数据
                 dic.Add(lblMTPMax.Text + "zz", datas[104] * 256 + datas[105]);
                 dic.Add(lblMTPWarm.Text + "zz", datas[106] * 256 + datas[107]);
-                dic.Add("NTCTYPE", (int)datas[78]);
             }
             else
             {
@@ -204,7 +205,7 @@ namespace StdTimeCtrlBoard
                     datas[++startIndex] = (byte)(dic[lblMTPWarm.Text]);
                     datas[79] = (byte)(dic[lblMTPMin.Text]);
                     datas[78] = (byte)(dic["NTCTYPE"]);
-                    if (ChannelType == 2) return; //104-107 are channel 2's CLO hours on a two-channel board
+                    if (ChannelType == 2) return;//双通道时104-107为通道2的数据
                     datas[106] = (byte)(dic[lblMTPWarm.Text + "zz"] >> 8);
                     datas[107] = (byte)(dic[lblMTPWarm.Text + "zz"]);
                     datas[104] = (byte)(dic[lblMTPMax.Text + "zz"] >> 8);
@@ -404,6 +405,7 @@ namespace StdTimeCtrlBoard
             if (isready)
             {
                 dic.Add(HalfDayGraph.LocationTitle, (int)datas[startIndex]);
+                if (ChannelType == 2) return;//双通道时0x58-0x67为通道2的数据
                 for (int i = 0x58; i <= 0x67; i++)
                 {
                     dic.Add("LocationName" + i, (int)datas[i]);
@@ -414,7 +416,7 @@ namespace StdTimeCtrlBoard
                 if (dic[DIS_CHECKBOX] == 1 && dic[Half + HalfDayGraph.EnableTitle] == 1)
                 {
                     datas[startIndex] = (byte)dic[HalfDayGraph.LocationTitle];
-                    if (ChannelType == 2) return; //0x58-0x67 is channel 2's on a two-channel board
+                    if (ChannelType == 2) return;//双通道时0x58-0x67为通道2的数据
                     for (int i = 0x58; i <= 0x67; i++)
                     {
                         datas[i] = (byte)dic["LocationName" + i];
@@ -445,9 +447,10 @@ namespace StdTimeCtrlBoard
 
             Dictionary<string, int> dicFirmware = new Dictionary<string, int>();
             int startIndex = 0x00;
+            ExplainChannel(datas, 0xa0, true);//先取通道类型
             ExplainBytes(datas, startIndex, dicFirmware, true);
             SaveChannel(ChannelOneConfig, DataSource.Other, dicFirmware);
-            if (ChannelType == 2) //rbChannel2.Enabled reads false under the modal progress window
+            if (ChannelType == 2)
             {
                 startIndex = startIndex + 0x50;
                 Dictionary<string, int> dicFirmware2 = new Dictionary<string, int>();
@@ -483,7 +486,7 @@ namespace StdTimeCtrlBoard
                 ExplainMTPNTC(datas, startIndex, dicFirmware, isready);
             }
             startIndex += 4; ExplainAST(datas, startIndex, dicFirmware, isready);
-            if (isready || ChannelType != 2) ExplainFT(datas, 0x56, dicFirmware, isready); //87 is channel 2's on a two-channel board
+            if (isready || ChannelType != 2) ExplainFT(datas, 0x56, dicFirmware, isready);//双通道时87为通道2的数据
             startIndex += 2; startIndex += 1; ExplainAll(datas, startIndex, dicFirmware, isready);
             startIndex = 0xa0; ExplainChannel(datas, startIndex, isready);
             if (startIndexold >= 0x50)
@@ -585,7 +588,7 @@ namespace StdTimeCtrlBoard
             int nowMin = nowTime.Minute;
             int nowSecond = nowTime.Second;
             byte[] nowValue = { (byte)nowYear, (byte)nowMonth, (byte)nowDay, (byte)nowHour, (byte)nowMin, (byte)nowSecond };
-            if (!isready && ChannelType != 2) System.Array.Copy(nowValue, 0, datas, startIndex, nowValue.Length); //0x50 starts channel 2 on a two-channel board
+            if (!isready && ChannelType != 2) System.Array.Copy(nowValue, 0, datas, startIndex, nowValue.Length);//双通道时0x50起为通道2
         }
 
 

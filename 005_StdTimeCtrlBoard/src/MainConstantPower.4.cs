@@ -51,7 +51,11 @@ namespace StdTimeCtrlBoard
                     if (sourceType.ToLower() != targetType.ToLower())
                     {
                         new ClkMessage { Title = "Target driver type error", Content = string.Format("Source:{0} but target:{1}!", sourceType, targetType) }.ShowDialog(this);
-                        if (TcpVis.Checked) { ClkRWManager.SetSLType(lblPortSet.Text, 0x05, new byte[1]); ClkRWManager.Set1200Type(lblPortSet.Text, 0x05); }
+                        if (TcpVis.Checked)
+                        {
+                            ClkRWManager.SetSLType(lblPortSet.Text, 0x05, new byte[1]);
+                            ClkRWManager.Set1200Type(lblPortSet.Text, 0x05);
+                        }
                         ClkRWManager.ExitBurnModeEnd(lblPortSet.Text, 0x05);//退出编程模式
                         return;
                     }
@@ -706,7 +710,7 @@ namespace StdTimeCtrlBoard
 
         private void rbChannel_Click(object sender, EventArgs e)
         {
-            if (sender == shownChannel) return; //a click on the channel shown would copy it into the other
+            if (sender == shownChannel) return;//点击当前通道不切换
             this.Cursor = Cursors.WaitCursor;
             SaveChannel();
 

@@ -90,14 +90,14 @@ namespace StdTimeCtrlBoard
         {
             rbCLODisable.Checked = true;
             this.Cursor = Cursors.WaitCursor;
-            TimerTest = new System.Threading.Timer(new TimerCallback(Test), null, 0, 5000);
+            TimerTest = new System.Threading.Timer(o => BeginInvoke(new TimerCallback(Test), o), null, 0, 5000);//每轮在窗体线程执行
             this.Cursor = Cursors.Default;
         }
 
         private void Test(object obj)
         {
             Random rd = new Random();
-            txtAOC.Text = rd.Next(GetMinValue(), Convert.ToInt32(txtAOCMax.Text) + 1).ToString(); //a valid AOC, so that each round programs
+            txtAOC.Text = rd.Next(0, CloPMax).ToString();
             //发送配置信息
             SaveChannel(ChannelOneConfig, DataSource.UI, null);
             SaveChannel(ChannelTwoConfig, DataSource.UI, null);
@@ -619,7 +619,7 @@ namespace StdTimeCtrlBoard
             {
                 byte[] de = MireNo.ClkRWManager.ReadPowerType(lblPortSet.Text, (byte)DeviceIDType.CP, new byte[0]);
                 rbCP.Checked = true;
-                power = de[3]; //content[0] of the reply 55 len 35 content sum
+                power = de[3];//应答: 55 len 35 内容 校验和
 
                 byte[] bdv = MireNo.ClkRWManager.GetBurnDeviceVersion(lblPortSet.Text, (byte)DeviceIDType.CP);
                 if (bdv == null || bdv.ToList().Sum((byte p) => p) <= 0)
@@ -714,6 +714,10 @@ namespace StdTimeCtrlBoard
             if (driveType == DriverType[2])//CP
             {
                 rbCP.Checked = true;
+            }
+            if (driveType == DriverType[3])//50WDCDC
+            {
+                rb_50WDCDC.Checked = true;
             }
 
         }

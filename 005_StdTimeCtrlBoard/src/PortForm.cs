@@ -198,7 +198,6 @@ namespace StdTimeCtrlBoard
             module.CloEnable = this.chkCLO.Checked;
             module.FtEnable = this.checkft.Checked;
             module.NtcEnable = ckbntc.Checked;
-            module.PwmlEnable = new Configure().GetModuleConfig().PwmlEnable; // no box here: keeps the saved switch
             return module;
         }
         /// <summary>

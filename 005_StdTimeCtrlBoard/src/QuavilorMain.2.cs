@@ -36,10 +36,10 @@ namespace StdTimeCtrlBoard
                     string strFileName = saveFileDialog.FileName;
                     using (FileStream fs = new FileStream(strFileName, FileMode.Create, FileAccess.Write))
                     {
-                        using (StreamWriter sw = new StreamWriter(fs, Encoding.UTF8) { NewLine = "\r\n" }) //the line end LoadCsvParam splits on
+                        using (StreamWriter sw = new StreamWriter(fs, Encoding.UTF8) { NewLine = "\r\n" })//导入按\r\n分行
                         {
                             string head1 = "Key," + MessageTips.MainCVSChannelOneMsg;
-                            if (rbChannel2.Enabled && ChannelTwoConfig != null && ChannelTwoConfig.Keys.Count > 2)
+                            if (ChannelType == 2 && ChannelTwoConfig != null && ChannelTwoConfig.Keys.Count > 2)
                             {
                                 head1 = head1 + "," + MessageTips.MainCVSChannelTwoMsg;
                             }
@@ -51,13 +51,13 @@ namespace StdTimeCtrlBoard
                                 SaveChannel(ChannelOneConfig, DataSource.UI, null);
                             }
 
-                            if (rbChannel2.Enabled && rbChannel2.Checked)
+                            if (ChannelType == 2 && rbChannel2.Checked)
                             {
                                 SaveChannel(ChannelTwoConfig, DataSource.UI, null);
                             }
 
                             string strChannel = "Channel," + TrueToNumber(rbChannel1.Checked);
-                            if (rbChannel2.Enabled && ChannelTwoConfig != null && ChannelTwoConfig.Keys.Count > 2)
+                            if (ChannelType == 2 && ChannelTwoConfig != null && ChannelTwoConfig.Keys.Count > 2)
                             {
                                 strChannel = strChannel + "," + TrueToNumber(rbChannel2.Checked);
                             }
@@ -83,7 +83,7 @@ namespace StdTimeCtrlBoard
                             if (!IsPublishVersion)
                             {
                                 var timeumitstr = "TimeUnit,1";
-                                if (rbChannel2.Enabled && ChannelTwoConfig != null)
+                                if (ChannelType == 2 && ChannelTwoConfig != null)
                                 {
                                     timeumitstr += ",1";
                                 }
@@ -292,7 +292,7 @@ namespace StdTimeCtrlBoard
                     if (Common.IsConstantPower())
                     {
                         var aocmax = Convert.ToInt16(txtAOCMax.Text);
-                        var aocinput = Convert.ToInt16(txtAOC.Text);
+                        var aocinput = Convert.ToInt16(dic[lblAOC.Text]);
                         if (aocinput >= aocmax)
                         {
                             aocinput = aocmax;
@@ -923,7 +923,7 @@ namespace StdTimeCtrlBoard
             //最后保存为文件
             SaveChannel(ChannelOneConfig, DataSource.Other, dicFirmware);
 
-            if (rbChannel2.Enabled)
+            if (ChannelType == 2)
             {
                 startIndex += 80;
                 var dicFirmware2 = new Dictionary<string, int>();
@@ -979,8 +979,11 @@ namespace StdTimeCtrlBoard
             //AST
             ExplainAST(datas, startIndex, dicFirmware, isready);
 
-            //FT
-            ExplainFT(datas, 86, dicFirmware, isready);
+            //FT, 双通道时87为通道2的数据
+            if (isready || ChannelType != 2)
+            {
+                ExplainFT(datas, 86, dicFirmware, isready);
+            }
 
             //All Day
             startIndex = startIndex + 2 + 1;
@@ -1115,7 +1118,7 @@ namespace StdTimeCtrlBoard
             int minute = now.Minute;
             int second = now.Second;
             var timeTlvArrays = new byte[] { (byte)year, (byte)month, (byte)day, (byte)hour, (byte)minute, (byte)second };
-            if (!isready && ChannelType != 2) Array.Copy(timeTlvArrays, 0, datas, timeTlvIndex, timeTlvArrays.Length); //80 starts channel 2 on a two-channel board
+            if (!isready && ChannelType != 2) Array.Copy(timeTlvArrays, 0, datas, timeTlvIndex, timeTlvArrays.Length);//双通道时80起为通道2
         }
 
         #endregion

@@ -112,7 +112,7 @@ namespace StdTimeCtrlBoard {
                                         this.SaveChannel(this.ChannelOneConfig, DataSource.UI, null);
                                     }
 
-                                    if (this.rbChannel2.Enabled && this.rbChannel2.Checked) {
+                                    if (this.ChannelType == 2 && this.rbChannel2.Checked) {
                                         this.SaveChannel(this.ChannelTwoConfig, DataSource.UI, null);
                                     }
 
@@ -124,7 +124,7 @@ namespace StdTimeCtrlBoard {
                                         int from = 0;
                                         this.ExplainBytes(this.ReadBytes, from, this.ChannelOneConfig, false);
 
-                                        if (this.rbChannel2.Enabled && this.ChannelTwoConfig.Count > 2) {
+                                        if (this.ChannelType == 2 && this.ChannelTwoConfig.Count > 2) {
                                             from = from + 80;
                                             this.ExplainBytes(this.ReadBytes, from, this.ChannelTwoConfig, false);
                                         }
@@ -446,6 +446,7 @@ namespace StdTimeCtrlBoard {
         }
 
         private void rbChannel_Click(object sender, EventArgs e) {
+            if (sender == this.shownChannel) return;//点击当前通道不切换
             this.Cursor = Cursors.WaitCursor;
             this.SaveChannel();
             this.LoadChannel();
@@ -807,7 +808,10 @@ namespace StdTimeCtrlBoard {
             }
         }
 
+        private RadioButton shownChannel;//当前显示的通道
+
         private void LoadChannel() {
+            this.shownChannel = this.rbChannel1.Checked ? this.rbChannel1 : this.rbChannel2;
             if (this.rbChannel1.Checked) {
                 this.LoadChannel(this.ChannelOneConfig);
             }

@@ -93,7 +93,7 @@ namespace StdTimeCtrlBoard
            
             Cursor = Cursors.WaitCursor;
 
-            TimerTest = new System.Threading.Timer(Test, null, 0, 5000);
+            TimerTest = new System.Threading.Timer(o => BeginInvoke(new TimerCallback(Test), o), null, 0, 5000);//每轮在窗体线程执行
 
 
             Cursor = Cursors.Default;
@@ -300,7 +300,7 @@ namespace StdTimeCtrlBoard
                     var fileContent = System.IO.File.ReadAllBytes(filePath);
 
                     Action<byte[], string, byte, Action<int>> funcBurnFireware = ClkRWManager.BurnFireware;
-                    var progForm = progressFormFireware = new ProgressFormNew(); // the progress callback fills this window, so show it
+                    var progForm = progressFormFireware = new ProgressFormNew();//进度回调更新此窗体
                     AsyncCallback callBack = new AsyncCallback(FirmwareUpgradeCallBack);
                     byte deviceId = (byte)GetDeviceId();
                     string portStr = this.lblPortSet.Text;
@@ -469,6 +469,7 @@ namespace StdTimeCtrlBoard
             chkAOC.Checked = module != null && module.AocEnable && chkAll.Checked;
             chkMTP.Checked = module != null && module.MtpEnable && chkAll.Checked;
             chkAST.Checked = module != null && module.AstEnable && chkAll.Checked;
+            chkFT.Checked = module != null && module.FtEnable && chkAll.Checked;
             chkSetModule.Checked = module != null && module.SmwEnable && chkAll.Checked;
             chkDIS.Checked = module != null && module.DisEnable && chkAll.Checked;
             chkPWML.Checked = module != null && module.PwmlEnable && chkAll.Checked;
@@ -537,7 +538,7 @@ namespace StdTimeCtrlBoard
             try
             {
                var readBuffer = ClkRWManager.ReadPowerType(lblPortSet.Text, deviceId,new byte[0]);
-                driverType = readBuffer[3]; // the reply is 55 len 35 content sum: the type is the content byte
+                driverType = readBuffer[3];//应答: 55 len 35 内容 校验和
                 gbDriverType.Enabled = false;
                 PowerType = driverType;
             }

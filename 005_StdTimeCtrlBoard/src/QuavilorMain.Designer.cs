@@ -386,6 +386,8 @@ namespace StdTimeCtrlBoard
             // panelMain
             // 
             this.panelMain.BackColor = System.Drawing.SystemColors.ControlLightLight;
+            this.panelMain.Controls.Add(this.rbChannel1);
+            this.panelMain.Controls.Add(this.rbChannel2);
             this.panelMain.Controls.Add(this.gbDriverType);
             this.panelMain.Controls.Add(this.tabControl);
             this.panelMain.Controls.Add(this.groupBox2);
@@ -400,8 +402,6 @@ namespace StdTimeCtrlBoard
             // 
             this.gbDriverType.Controls.Add(this.panelLeft);
             this.gbDriverType.Controls.Add(this.roundPanel2);
-            this.gbDriverType.Controls.Add(this.rbChannel1);
-            this.gbDriverType.Controls.Add(this.rbChannel2);
             this.gbDriverType.Enabled = false;
             this.gbDriverType.Location = new System.Drawing.Point(4, -4);
             this.gbDriverType.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
@@ -487,7 +487,7 @@ namespace StdTimeCtrlBoard
             // 
             this.rbChannel1.AutoSize = true;
             this.rbChannel1.Checked = true;
-            this.rbChannel1.Location = new System.Drawing.Point(7, 56);
+            this.rbChannel1.Location = new System.Drawing.Point(11, 160);
             this.rbChannel1.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.rbChannel1.Name = "rbChannel1";
             this.rbChannel1.Size = new System.Drawing.Size(82, 19);
@@ -501,7 +501,7 @@ namespace StdTimeCtrlBoard
             // rbChannel2
             // 
             this.rbChannel2.AutoSize = true;
-            this.rbChannel2.Location = new System.Drawing.Point(7, 98);
+            this.rbChannel2.Location = new System.Drawing.Point(11, 190);
             this.rbChannel2.Margin = new System.Windows.Forms.Padding(3, 4, 3, 4);
             this.rbChannel2.Name = "rbChannel2";
             this.rbChannel2.Size = new System.Drawing.Size(82, 19);

@@ -643,6 +643,7 @@ namespace StdTimeCtrlBoard
 
                 rbChannel1.Checked = NumberToTrue(channel1[Channel]);
                 rbChannel2.Enabled = channel2.Keys.Any();            //判断是否存在第二通道
+                if (ChannelType == 0 && channel2.Keys.Any()) ChannelType = 2;//未读取时按文件
                 if (rbChannel2.Enabled)
                 {
                     rbChannel2.Checked = NumberToTrue(channel2[Channel]);
@@ -666,7 +667,7 @@ namespace StdTimeCtrlBoard
             foreach (var key in channel1.Keys)
             {
                 string errValue = key + "," + channel1[key];
-                if (rbChannel2.Enabled && channel2 != null && channel2.Keys.Count > 0)
+                if (ChannelType == 2 && channel2 != null && channel2.Keys.Count > 0)
                 {
                     errValue += "," + channel2[key];
                 }

@@ -98,7 +98,7 @@ namespace Ellatro.UI20.MessageBox
             using (
                 var dlg = new AskForm
                               {
-                                  _title = InfoTitle,
+                                  _title = title,
                                   _askText = askText,
                                   _showStopAsk = showCbStopAsk,
                                   _showBtnOK = showBtnOK,

@@ -645,7 +645,6 @@ namespace StdTimeCtrlBoard.Helper
                 SetNodeAttributeValue(node, "mtpenable", config.MtpEnable.ToString());
                 SetNodeAttributeValue(node, "disenable", config.DisEnable.ToString());
                 SetNodeAttributeValue(node, "cloenable", config.CloEnable.ToString());
-                SetNodeAttributeValue(node, "pwmlenable", config.PwmlEnable.ToString());
                 SetNodeAttributeValue(node, "ftenable", config.FtEnable.ToString());
                 SetNodeAttributeValue(node, "ntcenable", config.NtcEnable.ToString());
             }

@@ -138,7 +138,14 @@ namespace Ellatro.UI20.FormCtrlLib.IPControls
                 ctrls.Size = Marshal.SizeOf(typeof(InitCommonControlsEX));
                 ctrls.Icc = ICC_INTERNET_CLASSES;
                 bool registered; // no comctl32 (e.g. Mono on Linux) counts as a failed registration
-                try { registered = InitCommonControlsEx(ref ctrls); } catch (DllNotFoundException) { registered = false; }
+                try
+                {
+                    registered = InitCommonControlsEx(ref ctrls);
+                }
+                catch (DllNotFoundException)
+                {
+                    registered = false;
+                }
                 if (registered)
                 {
                     CreateParams cp = base.CreateParams;
