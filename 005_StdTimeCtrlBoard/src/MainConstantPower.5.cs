@@ -90,7 +90,7 @@ namespace StdTimeCtrlBoard
         {
             rbCLODisable.Checked = true;
             this.Cursor = Cursors.WaitCursor;
-            TimerTest = new System.Threading.Timer(o => BeginInvoke(new TimerCallback(Test), o), null, 0, 5000);//每轮在窗体线程执行
+            TimerTest = new System.Threading.Timer(o => BeginInvoke(new Action(() => { if (Enabled) Test(o); })), null, 0, 5000);//每轮在窗体线程执行, 有对话框时跳过
             this.Cursor = Cursors.Default;
         }
 

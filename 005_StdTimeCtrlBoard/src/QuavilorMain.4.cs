@@ -93,7 +93,7 @@ namespace StdTimeCtrlBoard
            
             Cursor = Cursors.WaitCursor;
 
-            TimerTest = new System.Threading.Timer(o => BeginInvoke(new TimerCallback(Test), o), null, 0, 5000);//每轮在窗体线程执行
+            TimerTest = new System.Threading.Timer(o => BeginInvoke(new Action(() => { if (Enabled) Test(o); })), null, 0, 5000);//每轮在窗体线程执行, 有对话框时跳过
 
 
             Cursor = Cursors.Default;
