@@ -108,6 +108,7 @@ namespace Tests
             Press("tsBtnRead", 1);
             Ui.Run(() =>
             {
+                Assert.True(Get<RadioButton>("rbChannel2").Enabled); // not inside the disabled driver type group
                 Get<RadioButton>("rbChannel2").PerformClick();
                 Assert.Equal("300", Get<TextBox>("txtAOC").Text);
                 Get<TextBox>("txtAOC").Text = "400";
