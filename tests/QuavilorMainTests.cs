@@ -126,6 +126,9 @@ namespace Tests
             });
             Press("tsBtnSave", 1, Dialogs.Answer(Get<FileDialog>("saveFileDialog"), csv));
             Assert.Contains("Module Current,500,400", File.ReadAllLines(csv));
+            Ui.Run(() => win.ChannelTwoConfig.Clear());
+            Assert.Equal(new[] { "Configuration file loaded" }, Press("tsBtnLoad", 1, Dialogs.Answer(Get<FileDialog>("openFileDialog"), csv)));
+            Ui.Run(() => Assert.Equal(400, win.ChannelTwoConfig["Module Current"]));
         }
 
         void Ready() { Press("tsBtnConnection", 1); Press("tsBtnDriverType", 0); }
