@@ -14,7 +14,7 @@ namespace Ellatro.UI20.FormCtrlLib.TextBoxs
 		/// <summary>
 		/// 获取或设置 是否允许空值
 		/// </summary>
-		[DefaultValue("true")]
+		[DefaultValue(false)]
 		[Category("自定义信息区")]
 		[Browsable(true)]
 		[Description("是否允许空值")]
