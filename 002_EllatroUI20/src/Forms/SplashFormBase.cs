@@ -29,12 +29,16 @@ namespace Ellatro.UI20.Forms
         //创建SplashScreen的回调函数
         private static Func20<System.Windows.Forms.Form> _createFormHandler = null;
 
+        //splash窗体句柄创建完成的信号
+        private static ManualResetEvent _splashReady = null;
+
         /// <summary>
         /// 用新线程加载Splash窗体
         /// </summary>
         public static void ShowSplash(Func20<System.Windows.Forms.Form> createFormHandler)
         {
             _createFormHandler = createFormHandler;
+            _splashReady = new ManualResetEvent(false);
 
             //new thread, so the SplashScreen can finish loading while the main Form loads.
             _splashLaunchThread = new Thread(LaunchSplash);
@@ -51,6 +55,7 @@ namespace Ellatro.UI20.Forms
         //由线程启动splashscreen,当fromclose后end此线程。
         private static void LaunchSplash()
         {
+            ManualResetEvent ready = _splashReady;
             if (_createFormHandler != null)
             {
                 // The form is created on the splash thread, so its handle belongs there, and the
@@ -58,7 +63,14 @@ namespace Ellatro.UI20.Forms
                 _splashScreen = _createFormHandler();
                 _createFormHandler = null;
                 _splashScreen.ShowInTaskbar = false;
+                _splashScreen.HandleCreated += delegate(object sender, System.EventArgs e) { ready.Set(); };
+                if (_splashScreen.IsHandleCreated)
+                    ready.Set();
                 Application.Run(_splashScreen);
+            }
+            else
+            {
+                ready.Set();
             }
         }
 
@@ -67,10 +79,12 @@ namespace Ellatro.UI20.Forms
         /// </summary>
         public static void CloseSplash()
         {
+            ManualResetEvent ready = _splashReady;
+            if (ready != null)
+                ready.WaitOne();
             if (_splashScreen != null)
             {
-                // If called before the splash thread has created the form, nothing happens,
-                // because _splashScreen is still null.
+                // Waits above until the splash thread has created the form and its handle.
                 Ellatro.Common20.EventUtils.Invoke(_splashScreen, new MethodInvoker(CloseSplashDown));
             }
         }
