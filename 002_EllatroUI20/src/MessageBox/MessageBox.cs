@@ -200,29 +200,31 @@ namespace Ellatro.UI20.MessageBox
 
         private void SaveFile(string fileName, string fileContent)
         {
-            SaveFileDialog saveFileDialog1 = new SaveFileDialog();
-            saveFileDialog1.OverwritePrompt = true;//If the file name that you select already exists, a message box appears, requesting confirmation to overwrite the file. The default value is true. 
-            saveFileDialog1.FileName = fileName;
-            // The dialog opens in the process's current directory.
-            saveFileDialog1.InitialDirectory = System.Environment.CurrentDirectory;
-            // The filter comes from the default name's extension: "info.txt" gives ".txt|*.txt".
-            // The name must contain a '.', otherwise Substring receives -1 and throws.
-            int index = fileName.LastIndexOf('.');
-            string index2 = fileName.Substring(index);
-            saveFileDialog1.Filter = index2 + "|*" + index2;
-            if (saveFileDialog1.ShowDialog() == DialogResult.OK)
+            using (SaveFileDialog saveFileDialog1 = new SaveFileDialog())
             {
-                if (!string.IsNullOrEmpty(saveFileDialog1.FileName))
+                saveFileDialog1.OverwritePrompt = true;//If the file name that you select already exists, a message box appears, requesting confirmation to overwrite the file. The default value is true. 
+                saveFileDialog1.FileName = fileName;
+                // The dialog opens in the process's current directory.
+                saveFileDialog1.InitialDirectory = System.Environment.CurrentDirectory;
+                // The filter comes from the default name's extension: "info.txt" gives ".txt|*.txt".
+                // The name must contain a '.', otherwise Substring receives -1 and throws.
+                int index = fileName.LastIndexOf('.');
+                string index2 = fileName.Substring(index);
+                saveFileDialog1.Filter = index2 + "|*" + index2;
+                if (saveFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    try
+                    if (!string.IsNullOrEmpty(saveFileDialog1.FileName))
                     {
-                        // Overwrites any existing file; a write failure is reported in a plain
-                        // system message box.
-                        System.IO.File.WriteAllText(saveFileDialog1.FileName, fileContent);
-                    }
-                    catch (System.Exception ex)
-                    {
-                        System.Windows.Forms.MessageBox.Show(ex.Message);
+                        try
+                        {
+                            // Overwrites any existing file; a write failure is reported in a plain
+                            // system message box.
+                            System.IO.File.WriteAllText(saveFileDialog1.FileName, fileContent);
+                        }
+                        catch (System.Exception ex)
+                        {
+                            System.Windows.Forms.MessageBox.Show(ex.Message);
+                        }
                     }
                 }
             }
