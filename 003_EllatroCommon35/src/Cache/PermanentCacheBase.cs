@@ -134,6 +134,10 @@ namespace Ellatro.Common35.Cache
                 cacheData = new CacheData {Key = key};
                 DoInnerSetData(key, cacheData, dependency);
             }
+            else if (dependency != null)
+            {
+                dependency.Dispose();
+            }
             return cacheData;
         }
 
