@@ -72,7 +72,7 @@ namespace Tests
             Assert.Contains("filename=" + HttpUtility.UrlEncode("零件", Encoding.UTF8) + ".csv", reply.Headers);
             var lines = Encoding.GetEncoding("GB2312").GetString(reply.Body).Split('\n').Select(l => l.TrimEnd('\r'));
             // three headers over two fields: the header separators follow headers.Count
-            Assert.Equal(new[] { "\"名称\",\"数量\",\"备注\"", "\"螺栓\",\"3\"", "\"nut\",\"10\"" }, lines);
+            Assert.Equal(new[] { "\"名称\",\"数量\",\"备注\"", "\"螺栓\",\"3\"", "\"nut\",\"10\"", "\"5\"\" pipe\",\"1\"" }, lines);
         }
 
         [Fact]
@@ -194,7 +194,7 @@ namespace Tests
                         response.Write("admin page");
                         break;
                     case "export":
-                        var parts = new List<Part> { new Part { Name = "螺栓", Qty = 3 }, new Part { Name = "nut", Qty = 10 } };
+                        var parts = new List<Part> { new Part { Name = "螺栓", Qty = 3 }, new Part { Name = "nut", Qty = 10 }, new Part { Name = "5\" pipe", Qty = 1 } };
                         ExportFile.Export<Part>(parts, "零件", new[] { "Name", "Qty" }, new[] { "名称", "数量", "备注" }, FileFormat.CSV);
                         break;
                     case "broker":

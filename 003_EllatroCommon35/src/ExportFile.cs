@@ -115,7 +115,7 @@ namespace Ellatro.Common35
                             if (properties.Count == 0)
                             {
                                 XmlNode xnTemp = doc.CreateNode(XmlNodeType.Element, p.Name, string.Empty);
-                                xnTemp.InnerText = p.GetValue(list[i], null).ToString();
+                                xnTemp.InnerText = Convert.ToString(p.GetValue(list[i], null)).Replace("\"", "\"\"");
                                 doc.ChildNodes[0].ChildNodes[i].AppendChild(xnTemp);
                             }
                             else
@@ -127,7 +127,7 @@ namespace Ellatro.Common35
                                     object objvalue = p.GetValue(list[i], null);
                                     if (objvalue != null)
                                     {
-                                        xnTemp.InnerText = objvalue.ToString();
+                                        xnTemp.InnerText = objvalue.ToString().Replace("\"", "\"\"");
                                     }
                                     else
                                     {
@@ -175,7 +175,7 @@ namespace Ellatro.Common35
                             if (properties.Count == 0)
                             {
                                 XmlNode xnTemp = doc.CreateNode(XmlNodeType.Element, p.Name, string.Empty);
-                                xnTemp.InnerText = p.GetValue(list[i], null).ToString();
+                                xnTemp.InnerText = Convert.ToString(p.GetValue(list[i], null)).Replace("\"", "\"\"");
                                 doc.ChildNodes[0].ChildNodes[i].AppendChild(xnTemp);
                             }
                             else
@@ -187,7 +187,7 @@ namespace Ellatro.Common35
                                     object objvalue = p.GetValue(list[i], null);
                                     if (objvalue != null)
                                     {
-                                        xnTemp.InnerText = objvalue.ToString();
+                                        xnTemp.InnerText = objvalue.ToString().Replace("\"", "\"\"");
                                     }
                                     else
                                     {
@@ -213,6 +213,14 @@ namespace Ellatro.Common35
         {
             input = input.Replace(" ", "_x0020_").Replace("%", "_x0025_").Replace("#", "_x0023_").Replace("&", "_x0026_").Replace("/", "_x002F_");
             return input;
+        }
+
+        private static string ToXPathLiteral(string value)
+        {
+            value = value ?? string.Empty;
+            if (!value.Contains("'")) return "'" + value + "'";
+            if (!value.Contains("\"")) return "\"" + value + "\"";
+            return "concat('" + value.Replace("'", "',\"'\",'") + "')";
         }
 
         private static int GetColumnIndexByColumnName(DataColumnCollection dcc, string columnName)
@@ -249,7 +257,7 @@ namespace Ellatro.Common35
                 writer.WriteString("\"");
 
                 writer.WriteStartElement("xsl:value-of");
-                writer.WriteAttributeString("select", "'" + headers[j] + "'");
+                writer.WriteAttributeString("select", ToXPathLiteral(headers[j]));
                 writer.WriteEndElement();
 
                 writer.WriteString("\"");
