@@ -19,7 +19,7 @@ namespace Ellatro.Common35
             response.Buffer = true;
             response.ContentType = "application/octet-stream";
             response.ContentEncoding = encoding;
-            var headerValue = "attachment;filename=" + HttpUtility.UrlEncode(fileName, encoding);
+            var headerValue = "attachment;filename=" + HttpUtility.UrlEncode(fileName, encoding).Replace("+", "%20");
             response.AppendHeader("Content-Disposition", headerValue);
             response.AddHeader("Content-Length", fileContent.Length.ToString());
             response.OutputStream.Write(fileContent, 0, fileContent.Length);
