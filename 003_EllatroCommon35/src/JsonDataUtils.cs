@@ -99,13 +99,22 @@ namespace Ellatro.Common35
 		{
 			get
 			{
+				String savedChildren;
+				bool hadChildrenField = _fields.TryGetValue("children", out savedChildren);
 				if (HasChildren)
 				{
 					_fields["children"] = ChildrenJson;
 				}
 
 				var data = SelfJson;
-				TryDeleteField("children");
+				if (hadChildrenField)
+				{
+					_fields["children"] = savedChildren;
+				}
+				else
+				{
+					TryDeleteField("children");
+				}
 				return data;
 			}
 		}
