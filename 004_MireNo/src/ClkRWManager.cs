@@ -277,6 +277,7 @@ namespace MireNo
             catch (Exception e)
             {
                 Console.Write(e.Message);
+                throw;
             }
             serialPort.DiscardInBuffer();
             serialPort.DiscardOutBuffer();
