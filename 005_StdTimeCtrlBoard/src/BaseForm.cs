@@ -17,7 +17,10 @@ namespace StdTimeCtrlBoard
             Stream stream = a.GetManifestResourceStream("StdTimeCtrlBoard.favicon.ico");
             if (stream != null)
             {
-                this.Icon = Icon.FromHandle(new Bitmap(stream).GetHicon());
+                using (stream)
+                {
+                    this.Icon = new Icon(stream);
+                }
             }
         }
     }
