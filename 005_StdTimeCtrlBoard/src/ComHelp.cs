@@ -26,8 +26,10 @@ namespace StdTimeCtrlBoard
                     config.Save(System.Configuration.ConfigurationSaveMode.Modified);
                     System.Configuration.ConfigurationManager.RefreshSection(SectionName);
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
+                    TraceUtils.Info("Save com name error:" + e);
+                    MessageBox.Show(e.Message);
                 }
             }  
         }
