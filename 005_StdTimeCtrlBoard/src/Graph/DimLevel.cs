@@ -289,7 +289,7 @@ namespace StdTimeCtrlBoard.Graph
 
         /// <summary>
         /// Accepts whole numbers from 20 to 50 inclusive. With "35.5" or non-numeric text,
-        /// Convert.ToInt32 throws, the message is shown and the result is false. A disabled box
+        /// parsing fails and the result is false. A disabled box
         /// also gives false.
         /// </summary>
         public bool ValidateEmergencyModeLevel {
@@ -297,8 +297,8 @@ namespace StdTimeCtrlBoard.Graph
             get {
                 if (txt_eml.Enabled) {
                     try {
-                        int val = Convert.ToInt32(txt_eml.Text);
-                        if (val >= EmergencyModeLevelmin && val <= EmergencyModeLevelmax) {
+                        int val;
+                        if (int.TryParse(txt_eml.Text, out val) && val >= EmergencyModeLevelmin && val <= EmergencyModeLevelmax) {
 
                             return true;
                         }
