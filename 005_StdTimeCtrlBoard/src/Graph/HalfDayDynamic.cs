@@ -226,6 +226,7 @@ namespace StdTimeCtrlBoard.Graph
             if (Clocation == null || Clocation.Count == 0)
             {
                 System.Windows.Forms.MessageBox.Show(MessageTips.HalfFormLocationMsg);
+                return;
             }
 
             if (locationnameread != String.Empty)
@@ -241,7 +242,7 @@ namespace StdTimeCtrlBoard.Graph
             cbLocation.DisplayMember = "Name";
             cbLocation.ValueMember = "Name";
             cbLocation.DataSource = Clocation;
-            cbLocation.SelectedIndex = 1;
+            cbLocation.SelectedIndex = Clocation.Count > 1 ? 1 : 0;
             HalfLocation = Clocation.Find(p => p.Name == cbLocation.Text.Trim());
         }
 
@@ -475,7 +476,7 @@ namespace StdTimeCtrlBoard.Graph
         {
             Configure cnf = new Configure();
             var Clocation = cnf.GetPosition();
-            if (locationnameread != String.Empty)
+            if (Clocation != null && locationnameread != String.Empty)
             {
                 DISLocation dis = new DISLocation() { Name = locationnameread, Extreme = (short)locationExtremeread };
                 Clocation.Add(dis);
