@@ -74,6 +74,7 @@ namespace StdTimeCtrlBoard.Graph
             var g = e.Graphics;
             using (var myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.White))
             using (var myPen = new Pen(Color.Black, 2))
+            using (var labelFont = new Font("verdana", 8))
             {
                 g.FillRectangle(myBrush, 0, 0, width, height);
                 //time line
@@ -108,7 +109,7 @@ namespace StdTimeCtrlBoard.Graph
 
                         using (var graphics = this.CreateGraphics())
                         {
-                            var sizes = graphics.MeasureString(levelName, new Font("verdana", 8));
+                            var sizes = graphics.MeasureString(levelName, labelFont);
                             if (lenth + sizes.Width > valueWid)
                             {
                                 lenth = lenth - sizes.Width;
@@ -117,17 +118,17 @@ namespace StdTimeCtrlBoard.Graph
                     }
 
 
-                    g.DrawString(levelName.Trim(), new Font("verdana", 8), myBrush, lenth, hig);        //绘制x轴刻度值
+                    g.DrawString(levelName.Trim(), labelFont, myBrush, lenth, hig);        //绘制x轴刻度值
                 }
 
 
                 using (var graphics = this.CreateGraphics())
                 {
-                    var sizes = graphics.MeasureString("Time(hh:mm)", new Font("verdana", 8));
+                    var sizes = graphics.MeasureString("Time(hh:mm)", labelFont);
                     var xHig = height - 20;
                     var xLeng = width / 2f - Convert.ToInt32(sizes.Width / 2);
 
-                    g.DrawString("Time(hh:mm)".Trim(), new Font("verdana", 8), myBrush, xLeng, xHig);
+                    g.DrawString("Time(hh:mm)".Trim(), labelFont, myBrush, xLeng, xHig);
 
                 }
 
@@ -152,12 +153,12 @@ namespace StdTimeCtrlBoard.Graph
 
                     using (var graphics = this.CreateGraphics())
                     {
-                        var sizes = graphics.MeasureString(levelName, new Font("verdana", 8));
+                        var sizes = graphics.MeasureString(levelName, labelFont);
                         if (i == 0)
                         {
                             brigh -= Convert.ToInt32(sizes.Height);
                         }
-                        g.DrawString(levelName, new Font("verdana", 8), myBrush, 40 - sizes.Width, brigh);
+                        g.DrawString(levelName, labelFont, myBrush, 40 - sizes.Width, brigh);
                     }
 
 
@@ -301,6 +302,7 @@ namespace StdTimeCtrlBoard.Graph
             var g = e.Graphics;
             using (var myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.White))
             using (var myPen = new Pen(myBrush, 2))
+            using (var labelFont = new Font("verdana", 8))
             {
                 g.FillRectangle(myBrush, 0, 0, width, height);
                 myPen.Color = Color.Black;
@@ -336,7 +338,7 @@ namespace StdTimeCtrlBoard.Graph
                         levelName += "24 hrs";
                         using (var graphics = this.CreateGraphics())
                         {
-                            var sizes = graphics.MeasureString(levelName, new Font("verdana", 8));
+                            var sizes = graphics.MeasureString(levelName, labelFont);
                             if (lenth + sizes.Width > valueWid)
                             {
                                 lenth = lenth - sizes.Width;
@@ -345,17 +347,17 @@ namespace StdTimeCtrlBoard.Graph
                     }
 
 
-                    g.DrawString(levelName.Trim(), new Font("verdana", 8), myBrush, lenth, hig);        //绘制x轴刻度值
+                    g.DrawString(levelName.Trim(), labelFont, myBrush, lenth, hig);        //绘制x轴刻度值
                 }
 
 
                 using (var graphics = this.CreateGraphics())
                 {
-                    var sizes = graphics.MeasureString("Time duration", new Font("verdana", 8));
+                    var sizes = graphics.MeasureString("Time duration", labelFont);
                     var xHig = height - 20;
                     var xLeng = width / 2f - Convert.ToInt32(sizes.Width / 2);
 
-                    g.DrawString("Time duration".Trim(), new Font("verdana", 8), myBrush, xLeng, xHig);
+                    g.DrawString("Time duration".Trim(), labelFont, myBrush, xLeng, xHig);
 
                 }
 
@@ -380,12 +382,12 @@ namespace StdTimeCtrlBoard.Graph
 
                     using (var graphics = this.CreateGraphics())
                     {
-                        var sizes = graphics.MeasureString(levelName, new Font("verdana", 8));
+                        var sizes = graphics.MeasureString(levelName, labelFont);
                         if (i == 0)
                         {
                             brigh -= Convert.ToInt32(sizes.Height);
                         }
-                        g.DrawString(levelName, new Font("verdana", 8), myBrush, 40 - sizes.Width, brigh);
+                        g.DrawString(levelName, labelFont, myBrush, 40 - sizes.Width, brigh);
                     }
 
 
