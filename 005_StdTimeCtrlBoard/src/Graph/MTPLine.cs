@@ -105,6 +105,8 @@ namespace StdTimeCtrlBoard.Graph
                 sb = new SolidBrush(Color.White))//绘制给纸刷子
             using (Pen
                 p = new Pen(Color.Black, 2))//绘制笔
+            using (Font
+                font = new Font("verdana", 8))
             {
                 // The same brush is then switched to black and reused for the arrowheads and all
                 // label text.
@@ -153,7 +155,7 @@ namespace StdTimeCtrlBoard.Graph
 
                     g.DrawString(
                         文字,
-                        new Font("verdana", 8),
+                        font,
                         sb,
                         x轴一个数字宽度,
                         文字高度
@@ -202,13 +204,13 @@ namespace StdTimeCtrlBoard.Graph
                     // The label is measured so it can be right-aligned against the axis at x = 40.
                     using (Graphics g文字大小 = this.CreateGraphics())
                     {
-                        z大小 = g文字大小.MeasureString(文字, new Font("verdana", 8));//计算文字的长度
+                        z大小 = g文字大小.MeasureString(文字, font);//计算文字的长度
                     }
 
 
                     g.DrawString(
                         文字,
-                        new Font("verdana", 8),
+                        font,
                         sb,
                         40-z大小.Width,
                         文字高度
@@ -254,7 +256,7 @@ namespace StdTimeCtrlBoard.Graph
                     }
                     g.DrawString(
                         wenzi,
-                        new Font("verdana", 8),
+                        font,
                         sb,
                         wenzi_x,
                         start_y
