@@ -83,18 +83,18 @@ namespace StdTimeCtrlBoard.Graph
                 int[] xLevel = { 0, 10 };
                 int xValueWid = width - 40 - 20 - 10 - 20;
                 int xWidValue = xLevel[1] - xLevel[0];
-                int xValueWidth = xValueWid / (xWidValue);
+                float xValueWidth = (float)xValueWid / (xWidValue);
 
                 for (int i = xLevel[0]; i <= xWidValue; i += 1)
                 {
-                    int Lenth = i * xValueWidth + 40;
+                    int Lenth = (int)(i * xValueWidth) + 40;
                     string levelName = Convert.ToString(i);
                     int Hig = height - 20;
                     if (i==xWidValue)
                     {
                         levelName += "V";
                     }
-                    g.DrawString(levelName, new Font("verdana", 8), myBrush, Lenth, Hig);
+                    using (var font = new Font("verdana", 8)) g.DrawString(levelName, font, myBrush, Lenth, Hig);
                 }
 
                 //画高度
@@ -112,7 +112,7 @@ namespace StdTimeCtrlBoard.Graph
                 int[] yLevel = { 0, 100 };
                 int yValueHig = height - 20 - 10 - 10 - 20;
                 int yHigValue = yLevel[1] / (10);
-                float yValueHigh = yValueHig / yHigValue;
+                float yValueHigh = (float)yValueHig / yHigValue;
 
                 for (int i = 1; i <= yHigValue; i++)//第一个值为空不画
                 {
@@ -120,9 +120,10 @@ namespace StdTimeCtrlBoard.Graph
                     int highValue = height - 20 -(int)( i * yValueHigh)-8;
 
                     using (var graphics = this.CreateGraphics())
+                    using (var font = new Font("verdana", 8))
                     {
-                        var sizes = graphics.MeasureString(levelName, new Font("verdana", 8));
-                        g.DrawString(levelName, new Font("verdana", 8), myBrush,
+                        var sizes = graphics.MeasureString(levelName, font);
+                        g.DrawString(levelName, font, myBrush,
                             40 - sizes.Width, highValue);
                     }
                 }
