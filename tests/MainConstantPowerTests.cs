@@ -63,6 +63,8 @@ namespace Tests
 
             Ui.Run(() => Get<TextBox>("txtAOC").Text = "5000");
             Assert.StartsWith("Invalid input:AOC Current", Press("tsBtnProgram", 1)[0]);
+            Ui.Run(() => Get<TextBox>("txtAOC").Text = "3000000000");
+            Assert.StartsWith("Invalid input:AOC Current", Press("tsBtnProgram", 1)[0]);
         }
 
         [Fact]

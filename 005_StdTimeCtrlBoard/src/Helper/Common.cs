@@ -272,11 +272,20 @@ namespace StdTimeCtrlBoard.Helper
             //验证最大值和最小值
             if (max > min) 
             {
-                // Digit strings above Int32.MaxValue, such as 3000000000, pass the regex but throw
-                // OverflowException here. With isnumber false, non-numeric text throws
+                // Digit strings above Int32.MaxValue, such as 3000000000, pass the regex but fail
+                // the range test here. With isnumber false, non-numeric text throws
                 // FormatException instead of returning false. A range where max is not above min
                 // skips this test.
-                int value = Convert.ToInt32(currentTextBox.Text);
+                int value;
+                try
+                {
+                    value = Convert.ToInt32(currentTextBox.Text);
+                }
+                catch (OverflowException)
+                {
+                    currentTextBox.ForeColor = System.Drawing.Color.Red;
+                    return Common.False;
+                }
                 if (value < min || value > max) 
                 {
                     currentTextBox.ForeColor = System.Drawing.Color.Red;
