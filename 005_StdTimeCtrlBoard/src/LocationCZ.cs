@@ -178,7 +178,7 @@ namespace StdTimeCtrlBoard
                 // A name already in listdis is refused unless it is the record's own name, so
                 // keeping "A" while editing "A" passes but renaming "A" to an existing "B" does
                 // not.
-                if (listdis.Select(p => p.Name).Contains(txt_locationName.Text.Trim()))
+                if ((listdis ?? config.GetPosition()).Select(p => p.Name).Contains(txt_locationName.Text.Trim()))
                 {
                     if (txt_locationName.Text.Trim() != disValue.Name)
                     {
