@@ -685,7 +685,7 @@ namespace StdTimeCtrlBoard
             {
                 ReadFail++;
                 TraceUtils.Info(exp.Message);
-                lblMessage.Text = this.Fail;
+                Invoke(new Action(() => lblMessage.Text = this.Fail));
                 msg = this.Fail;
                 Common.WriteLogCount("Read bytes:", false, ReadCount, ReadSuccess, ReadFail);
             }
@@ -702,17 +702,22 @@ namespace StdTimeCtrlBoard
                     }
                     ClkRWManager.ExitBurnModeEnd(lblPortSet.Text, 5);
                 }
-                catch (Exception)
+                catch (Exception exp)
                 {
-                    progressFrm.Close();
+                    TraceUtils.Info(exp.Message);
                 }
                 if (progressFrm != null)
                     Invoke(new Action<Form>(CloseProgress), progressFrm);
                 Thread.Sleep(200);
-                ClkMessage mesFrm = new ClkMessage();
-                mesFrm.Title = "Read";
-                mesFrm.Content = msg;
-                mesFrm.ShowDialog(this);
+                Invoke(new Action(() =>
+                {
+                    using (ClkMessage mesFrm = new ClkMessage())
+                    {
+                        mesFrm.Title = "Read";
+                        mesFrm.Content = msg;
+                        mesFrm.ShowDialog(this);
+                    }
+                }));
                 #endregion
             }
         }
@@ -746,6 +751,7 @@ namespace StdTimeCtrlBoard
                 byte address = (byte)GetDeviceId();
                 readHandler.BeginInvoke(0, 256, lblPortSet.Text, address, new AsyncCallback(ReadBarWithDataCallBack), progressFrm);
                 progressFrm.ShowDialog(this);
+                progressFrm.Dispose();
                 System.Windows.Forms.Application.DoEvents();
             }
             catch (Exception exp)
