@@ -125,7 +125,7 @@ namespace StdTimeCtrlBoard
 
         private bool ProgrameByClick(byte[] tmp)
         {
-            return Program(isWrite: true);
+            return (bool)this.Invoke(new Func<bool>(() => Program(isWrite: true)));
         }
 
         #region programe
