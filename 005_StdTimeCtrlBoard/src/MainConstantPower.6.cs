@@ -1,6 +1,7 @@
 using System;
 using System.Data.SqlTypes;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
 using MireNo;
@@ -24,14 +25,14 @@ namespace StdTimeCtrlBoard
             {
                 
                 MessageBox.Show(string.Format("between {0} to {1}",this.hSb_StopDim.Minimum.ToString(),this.hSb_StopDim.Maximum.ToString()));
-                textBox2.Text = ((Int32.Parse(textBox1.Text)) - 1).ToString();
+                textBox2.Text = (panbool(textBox1.Text) ? Int32.Parse(textBox1.Text) - 1 : this.hSb_StopDim.Value).ToString();
             }
             else if (Int32.Parse(textBox2.Text) < this.hSb_StopDim.Minimum || Int32.Parse(textBox2.Text) > this.hSb_StopDim.Maximum)
             {
                 MessageBox.Show(string.Format("between {0} to {1}", this.hSb_StopDim.Minimum.ToString(), this.hSb_StopDim.Maximum.ToString()));
-                textBox2.Text = ((Int32.Parse(textBox1.Text)) - 1).ToString();
+                textBox2.Text = (panbool(textBox1.Text) ? Int32.Parse(textBox1.Text) - 1 : this.hSb_StopDim.Value).ToString();
             }
-            else if (textBox1.Text != "" && Int32.Parse(textBox2.Text) >= Int32.Parse(textBox1.Text))
+            else if (panbool(textBox1.Text) && Int32.Parse(textBox2.Text) >= Int32.Parse(textBox1.Text))
             {
                 MessageBox.Show(string.Format("between {0} to {1}", this.hSb_StopDim.Minimum.ToString(), this.hSb_StopDim.Maximum.ToString()));
                 textBox2.Text = ((Int32.Parse(textBox1.Text)) - 1).ToString();
@@ -71,12 +72,12 @@ namespace StdTimeCtrlBoard
             {
                
                 MessageBox.Show(string.Format("between {0} to {1}", this.hsb_StartDim.Minimum.ToString(), this.hsb_StartDim.Maximum.ToString()));
-                textBox1.Text = ((Int32.Parse(textBox2.Text)) + 1).ToString();
+                textBox1.Text = (panbool(textBox2.Text) ? Math.Min(Int32.Parse(textBox2.Text) + 1, this.hsb_StartDim.Maximum) : this.hsb_StartDim.Value).ToString();
             }
             else if (Int32.Parse(textBox1.Text) < this.hsb_StartDim.Minimum || Int32.Parse(textBox1.Text) > this.hsb_StartDim.Maximum)
             {
                 MessageBox.Show(string.Format("between {0} to {1}", this.hsb_StartDim.Minimum.ToString(), this.hsb_StartDim.Maximum.ToString()));
-                textBox1.Text = ((Int32.Parse(textBox2.Text)) + 1).ToString();
+                textBox1.Text = (panbool(textBox2.Text) ? Math.Min(Int32.Parse(textBox2.Text) + 1, this.hsb_StartDim.Maximum) : this.hsb_StartDim.Value).ToString();
             }
             this.hsb_StartDim.Value = Int32.Parse(this.textBox1.Text);
         }
@@ -87,21 +88,34 @@ namespace StdTimeCtrlBoard
                 double Realnum = 0;
                 if (strNum.Length > 1)
                 {
-                    Realnum = Convert.ToDouble(strNum[0] + "." + strNum[1]);
+                    Realnum = Convert.ToDouble(strNum[0] + "." + strNum[1], CultureInfo.InvariantCulture);
                 }
                 else
                 {
-                    Realnum = Convert.ToDouble(txtSetModule.Text.Trim());
+                    if (!double.TryParse(txtSetModule.Text.Trim(), out Realnum))
+                    {
+                        txtSetModule.ForeColor = Color.Red;
+                        return;
+                    }
                 }
                 if (Realnum > 127500 || Realnum < 0)
                 {
                     txtSetModule.ForeColor = Color.Red;
+                }
+                else
+                {
+                    txtSetModule.ForeColor = Color.Black;
                 }
             }
         }
 
         private void button1_Click(object sender, EventArgs e)
         {
+            int parsed;
+            if (!int.TryParse(this.textBox4.Text, out parsed) || !int.TryParse(this.textBox5.Text, out parsed))
+            {
+                return;
+            }
             ClkRWManager.ReadPowerType(this.lblPortSet.Text, 0x05, new byte[] { });
             int dimsetting = Convert.ToInt32(this.textBox4.Text);
             byte dimsettinghighvalue = (byte)(dimsetting >> 8);
