@@ -67,7 +67,7 @@ namespace StdTimeCtrlBoard {
 
         private bool ProgrameByClick(byte[] tmp) {
             Helper.Common.SetThreadCulture(System.Threading.Thread.CurrentThread);
-            return this.Program();
+            return (bool)this.Invoke(new Func<bool>(() => this.Program()));
         }
 
         private bool ValidateAocNumber() {
