@@ -79,6 +79,10 @@ namespace Tests
             Assert.Equal(new[] { "Configuration file loaded" }, Press("tsBtnLoad", 1, Dialogs.Answer(Get<FileDialog>("openFileDialog"), csv)));
             Assert.Equal(saved, Screen());
             Ui.Run(() => Assert.Equal("4529222000535", Get<TextBox>("txtDTN").Text));
+            File.WriteAllText(csv, File.ReadAllText(csv).Replace("\r\n", "\n"));
+            Ui.Run(() => Get<TextBox>("txtAOC").Text = "300");
+            Assert.Equal(new[] { "Configuration file loaded" }, Press("tsBtnLoad", 1, Dialogs.Answer(Get<FileDialog>("openFileDialog"), csv)));
+            Assert.Equal(saved, Screen());
         }
 
         [Fact]

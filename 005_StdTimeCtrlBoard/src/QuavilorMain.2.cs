@@ -36,7 +36,7 @@ namespace StdTimeCtrlBoard
                     string strFileName = saveFileDialog.FileName;
                     using (FileStream fs = new FileStream(strFileName, FileMode.Create, FileAccess.Write))
                     {
-                        using (StreamWriter sw = new StreamWriter(fs, Encoding.UTF8) { NewLine = "\r\n" })//导入按\r\n分行
+                        using (StreamWriter sw = new StreamWriter(fs, Encoding.UTF8) { NewLine = "\r\n" })//文件按\r\n分行
                         {
                             string head1 = "Key," + MessageTips.MainCVSChannelOneMsg;
                             if (ChannelType == 2 && ChannelTwoConfig != null && ChannelTwoConfig.Keys.Count > 2)

@@ -596,7 +596,7 @@ namespace StdTimeCtrlBoard
                 Dictionary<string, int> channel1 = new Dictionary<string, int>();
                 Dictionary<string, int> channel2 = new Dictionary<string, int>();
                 string body = sr.ReadToEnd().TrimEnd(new char[] { '\r', '\n' });
-                var lines = Regex.Split(body, "\r\n");
+                var lines = Regex.Split(body, "\r?\n");
                 for (int i = 1; i < lines.Length; i++)
                 {
                     string line = lines[i];
