@@ -227,7 +227,7 @@ namespace StdTimeCtrlBoard
                 Title = "Firmware Upgrade",
                 Content = msg
             };
-            mdlMessage.ShowDialog(this);
+            this.Invoke(new Action(() => mdlMessage.ShowDialog(this)));
         }
 
         /// <summary>
@@ -444,7 +444,7 @@ namespace StdTimeCtrlBoard
                 Title = "Program",
                 Content = msg
             };
-            mdlMessage.ShowDialog(this);
+            this.Invoke(new Action(() => mdlMessage.ShowDialog(this)));
         }
 
 

@@ -1170,7 +1170,7 @@ namespace StdTimeCtrlBoard
             catch (Exception ex)
             {
                 TraceUtils.Info(ex.Message);
-                lblMessage.Text = Fail;
+                this.Invoke(new Action(() => lblMessage.Text = Fail));
                 msg = Fail;
             }
             finally
@@ -1183,8 +1183,13 @@ namespace StdTimeCtrlBoard
                     this.Invoke(new Action<Form>(CloseProgress), pf);
                 }
 
-                ClkMessage cm = new ClkMessage() { Title = "Read", Content = msg };
-                cm.ShowDialog(this);
+                this.Invoke(new Action(() =>
+                {
+                    using (ClkMessage cm = new ClkMessage() { Title = "Read", Content = msg })
+                    {
+                        cm.ShowDialog(this);
+                    }
+                }));
             }
         }
 
@@ -1214,6 +1219,7 @@ namespace StdTimeCtrlBoard
                 readHandler.BeginInvoke(0, 0x100, lblPortSet.Text, deviceId, new AsyncCallback(ReadBarWithDataCallBack), pf);
                 //BeginInvoke可以设置第一个参数为callback回调(名称ReadBarWithDataCallBack),pf为状态传递的参数
                 pf.ShowDialog(this);
+                pf.Dispose();
                 Application.DoEvents(); //刷新进度条，及时显示弹出框和进度条
 
             }

@@ -282,7 +282,7 @@ namespace StdTimeCtrlBoard
                 Title = "Firmware Upgrade",
                 Content = msg
             };
-            clkMsg.ShowDialog(this);
+            this.Invoke(new Action(() => clkMsg.ShowDialog(this)));
         }
 
         private void tsBtnFirmwareUpgrade_Click(object sender, EventArgs e)
@@ -457,7 +457,7 @@ namespace StdTimeCtrlBoard
                 Content = msg
             };
 
-            clkMsg.ShowDialog(this);
+            this.Invoke(new Action(() => clkMsg.ShowDialog(this)));
 
         }
 
