@@ -3,10 +3,10 @@
 # Usage: [BOARD_OPTIONS=--two-channel] bash start.sh [quavilor]   (xvfb-run -a bash start.sh where there is no display)
 set -e
 cd "$(dirname "$0")"
-dotnet build -v q -nologo 005_StdTimeCtrlBoard/StdTimeCtrlBoard.csproj
+dotnet build -v q -nologo StdTimeCtrlBoard/StdTimeCtrlBoard.csproj
 dotnet build -v q -nologo stubs/BoardStandIn.csproj
 gcc -shared -fPIC -o stubs/libptyioctl.so stubs/ptyioctl.c -ldl
-cd 005_StdTimeCtrlBoard/bin/Debug
+cd StdTimeCtrlBoard/bin/Debug
 sed -i "s#<add key=\"Custom\"[^>]*>#<add key=\"Custom\" value=\"$1\" />#" StdTimeCtrlBoard.exe.config
 mono ../../../stubs/bin/Debug/BoardStandIn.exe COM7 $BOARD_OPTIONS & BOARD=$!
 trap 'kill $BOARD' EXIT

@@ -1,6 +1,6 @@
-// Stand-in for the LED driver board that 004_MireNo (ClkRWManager) talks to over a serial port; replaces the
+// Stand-in for the LED driver board that MireNo (ClkRWManager) talks to over a serial port; replaces the
 // real board for Linux runs and tests. It makes a pseudo-terminal, links its slave at the given path (e.g. <dir>/COM7,
-// which Mono's SerialPort opens as a relative path) and answers the frames that 004_MireNo sends
+// which Mono's SerialPort opens as a relative path) and answers the frames that MireNo sends
 // from state kept in a text file. CRC: CRC-16/MODBUS, sent high byte first.
 // Build: mcs -out:BoardStandIn.exe stubs/BoardStandIn.cs   (or: dotnet build stubs/BoardStandIn.csproj)
 // Run:   mono BoardStandIn.exe <link> [--state FILE] [--fw FILE] [--two-channel] [-v]
