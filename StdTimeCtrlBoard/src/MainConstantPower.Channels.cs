@@ -1,5 +1,5 @@
 /*
- * Channel dictionaries of the window (layout as QuavilorMain.3.cs/.4.cs). SaveChannel fills one
+ * Channel dictionaries of the window (layout as QuavilorMain.ProgramValidate.cs/.BoardJobs.cs). SaveChannel fills one
  * with every key ExplainBytes writes, from the screen (DataSource.UI) or from a loaded CSV or a
  * board read (DataSource.Other; a key that dictionary lacks, e.g. MTP/CLO after a 50W read, is
  * taken from the screen). LoadChannel and the Load* methods put a channel back on the screen.
