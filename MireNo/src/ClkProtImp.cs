@@ -75,19 +75,19 @@ namespace MireNo
                     }
                 }
 
-                var packageCount = len/32;
-                if (0 < len%32)
+                var packageCount = len/EEPROMCommandPackage.ByteCountPerDataPackage;
+                if (0 < len%EEPROMCommandPackage.ByteCountPerDataPackage)
                 {
                     packageCount++;
                 }
                 int remainLen = len;
                 int sourceOffset = 0;
 
-                var tmpBuffer = new byte[32];
+                var tmpBuffer = new byte[EEPROMCommandPackage.ByteCountPerDataPackage];
                 int progress = 0;
                 for (int packageCursor = 0; packageCursor < packageCount; packageCursor++)
                 {
-                    var lenTmp = Math.Min(remainLen, 32);
+                    var lenTmp = Math.Min(remainLen, EEPROMCommandPackage.ByteCountPerDataPackage);
                     tmpBuffer.SetArrayValue((byte)0);
                     Array.Copy(firewareBytes, sourceOffset, tmpBuffer, 0, lenTmp);
                     SendAndCheckReturnCode(EEPROMCommandPackage.ToBinaryWriteBytes(tmpBuffer, deviceId));
@@ -339,8 +339,8 @@ namespace MireNo
 
             SendAndCheckReturnCode(EEPROMCommandPackage.ToDeleteEEPROM(deviceId));
 
-            int packageCount = len/24;
-            if (0 < len%24)
+            int packageCount = len/EEPROMCommandPackage.ByteCountPerWriteEEPROMDataPackage;
+            if (0 < len%EEPROMCommandPackage.ByteCountPerWriteEEPROMDataPackage)
             {
                 packageCount++;
             }
@@ -348,11 +348,11 @@ namespace MireNo
             int remainLen = len;
             int sourceOffset = 0;
 
-            var tmpBuffer = new byte[24];
+            var tmpBuffer = new byte[EEPROMCommandPackage.ByteCountPerWriteEEPROMDataPackage];
             for (int packageCursor = 0; packageCursor < packageCount; packageCursor++)
             {
-                var lenTmp = Math.Min(remainLen, 24);
-                if (lenTmp < 24)
+                var lenTmp = Math.Min(remainLen, EEPROMCommandPackage.ByteCountPerWriteEEPROMDataPackage);
+                if (lenTmp < EEPROMCommandPackage.ByteCountPerWriteEEPROMDataPackage)
                 {
                     tmpBuffer = new byte[lenTmp];
                 }
@@ -461,8 +461,8 @@ namespace MireNo
                 var result = new byte[count + 1];
                 var memBuff = new byte[count];
 
-                var packageCount = count/64;
-                if (0 < count%64)
+                var packageCount = count/EEPROMCommandPackage.ByteCountPerReadEEPROMDataPackage;
+                if (0 < count%EEPROMCommandPackage.ByteCountPerReadEEPROMDataPackage)
                 {
                     packageCount++;
                 }
@@ -471,7 +471,7 @@ namespace MireNo
 
                 for (int packageCursor = 0; packageCursor < packageCount; packageCursor++)
                 {
-                    var tmpCount = Math.Min(remainLen, 64);
+                    var tmpCount = Math.Min(remainLen, EEPROMCommandPackage.ByteCountPerReadEEPROMDataPackage);
                     var tmp = SendAndReceivePackage(
                         EEPROMCommandPackage.ToReadEEPROMDataBytes(srouceOffset, tmpCount, deviceId));
 
@@ -659,8 +659,8 @@ namespace MireNo
         {
             var result = new byte[count];
             
-            var packageCount = count/64;
-            if (0 < count%64)
+            var packageCount = count/EEPROMCommandPackage.ByteCountPerReadEEPROMDataPackage;
+            if (0 < count%EEPROMCommandPackage.ByteCountPerReadEEPROMDataPackage)
             {
                 packageCount++;
             }
@@ -669,7 +669,7 @@ namespace MireNo
 
             for (int packageCursor = 0; packageCursor < packageCount; packageCursor++)
             {
-                var tmpCount = Math.Min(remainLen, 64);
+                var tmpCount = Math.Min(remainLen, EEPROMCommandPackage.ByteCountPerReadEEPROMDataPackage);
                 var tmp = SendAndReceivePackage(EEPROMCommandPackage.ToReadEEPROMDataBytes(srouceOffset, tmpCount,deviceId));
                 Array.Copy(tmp, 0, result, srouceOffset - startAddress, tmpCount);
 
