@@ -68,7 +68,7 @@ namespace StdTimeCtrlBoard
                     string ps = this.lblPortSet.Text;
                     Func<byte[], bool> fc = new Func<byte[], bool>(ProgrameByClick);
                     ProgressForm frmPF = new ProgressForm();
-                    IAsyncResult handle = fc.BeginInvoke(null, new AsyncCallback(ProgressBarCallBack), (object)frmPF);
+                    IAsyncResult handle = fc.BeginInvoke(null, new AsyncCallback(ProgressBarCallBack), frmPF);
                     frmPF.ShowDialog(this);
                     Application.DoEvents();
                 }

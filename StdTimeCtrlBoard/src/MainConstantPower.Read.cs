@@ -80,11 +80,11 @@ namespace StdTimeCtrlBoard
         {
             if (isready)
             {
-                dic.Add(DimLevelGraph.DimLevelXMinTitle + "_x", (int)datas[startIndex + 0x43]);
-                dic.Add(DimLevelGraph.DimLevelXMinTitle + "_y", (int)datas[startIndex]);
-                dic.Add(DimLevelGraph.DimLevelXMAXTitle + "_x", (int)datas[startIndex + 0x44]);
-                dic.Add(DimLevelGraph.DimLevelXMAXTitle + "_y", (int)datas[startIndex + 0x01]);
-                dic.Add(DimLevelGraph.EmergencyModeLevelTitle, (int)datas[0xf2]);
+                dic.Add(DimLevelGraph.DimLevelXMinTitle + "_x", datas[startIndex + 0x43]);
+                dic.Add(DimLevelGraph.DimLevelXMinTitle + "_y", datas[startIndex]);
+                dic.Add(DimLevelGraph.DimLevelXMAXTitle + "_x", datas[startIndex + 0x44]);
+                dic.Add(DimLevelGraph.DimLevelXMAXTitle + "_y", datas[startIndex + 0x01]);
+                dic.Add(DimLevelGraph.EmergencyModeLevelTitle, datas[0xf2]);
             }
             else
             {
@@ -112,7 +112,7 @@ namespace StdTimeCtrlBoard
                     {
                         dic.Add(HalfPre + (i - startIndex + 1).ToString() + HourSuf, 0);
                         dic.Add(HalfPre + (i - startIndex + 1).ToString() + MinuteSuf, 0);
-                        dic.Add(HalfPre + (i - startIndex + 1).ToString() + LevelSuf, (int)datas[i]);
+                        dic.Add(HalfPre + (i - startIndex + 1).ToString() + LevelSuf, datas[i]);
                     }
                     else
                     {
@@ -122,7 +122,7 @@ namespace StdTimeCtrlBoard
                         int min = time % 60;
                         dic.Add(HalfPre + (i - startIndex + 1).ToString() + HourSuf, hour);
                         dic.Add(HalfPre + (i - startIndex + 1).ToString() + MinuteSuf, min);
-                        dic.Add(HalfPre + (i - startIndex + 1).ToString() + LevelSuf, (int)datas[i]);
+                        dic.Add(HalfPre + (i - startIndex + 1).ToString() + LevelSuf, datas[i]);
                         halfSecStart++;
                     }
                 }
@@ -186,11 +186,11 @@ namespace StdTimeCtrlBoard
                 int mtpMaxTemperature = datas[startIndex] * 256 + datas[++startIndex];
                 int mtpStartWarmTemperature = datas[++startIndex] * 256;
                 int mtpEndWarmTemperature = mtpStartWarmTemperature + datas[++startIndex];
-                dic.Add(NTC_VALUE, (int)datas[78]);
+                dic.Add(NTC_VALUE, datas[78]);
                 dic.Add(lblMTPMax.Text, mtpMaxTemperature);
                 dic.Add(lblMTPWarm.Text, mtpEndWarmTemperature);
-                dic.Add(lblMTPMin.Text, (int)datas[79]);
-                dic.Add("NTCTYPE", (int)datas[78]);
+                dic.Add(lblMTPMin.Text, datas[79]);
+                dic.Add("NTCTYPE", datas[78]);
                 if (ChannelType == 2) return;//双通道时104-107为通道2的数据
                 dic.Add(lblMTPMax.Text + "zz", datas[104] * 256 + datas[105]);
                 dic.Add(lblMTPWarm.Text + "zz", datas[106] * 256 + datas[107]);
@@ -286,7 +286,7 @@ namespace StdTimeCtrlBoard
                     {
                         dic.Add(AllPre + (i - startIndex + 1).ToString() + HourSuf, 0);
                         dic.Add(AllPre + (i - startIndex + 1).ToString() + MinuteSuf, 0);
-                        dic.Add(AllPre + (i - startIndex + 1).ToString() + LevelSuf, (int)datas[i]);
+                        dic.Add(AllPre + (i - startIndex + 1).ToString() + LevelSuf, datas[i]);
                     }
                     else
                     {
@@ -296,7 +296,7 @@ namespace StdTimeCtrlBoard
                         int min = time % 60;
                         dic.Add(AllPre + (i - startIndex + 1).ToString() + HourSuf, hour);
                         dic.Add(AllPre + (i - startIndex + 1).ToString() + MinuteSuf, min);
-                        dic.Add(AllPre + (i - startIndex + 1).ToString() + LevelSuf, (int)datas[i]);
+                        dic.Add(AllPre + (i - startIndex + 1).ToString() + LevelSuf, datas[i]);
                         allSecStart++;
                     }
                 }
@@ -404,11 +404,11 @@ namespace StdTimeCtrlBoard
         {
             if (isready)
             {
-                dic.Add(HalfDayGraph.LocationTitle, (int)datas[startIndex]);
+                dic.Add(HalfDayGraph.LocationTitle, datas[startIndex]);
                 if (ChannelType == 2) return;//双通道时0x58-0x67为通道2的数据
                 for (int i = 0x58; i <= 0x67; i++)
                 {
-                    dic.Add("LocationName" + i, (int)datas[i]);
+                    dic.Add("LocationName" + i, datas[i]);
                 }
             }
             else
