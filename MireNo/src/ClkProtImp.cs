@@ -454,7 +454,7 @@ namespace MireNo
         }
 
 
-        public byte[] GetBurnDeviceVersionNew(int startAddress,int count, byte deviceId)
+        public byte[] ReadEEPROMDataNew(int startAddress,int count, byte deviceId)
         {
             try
             {

@@ -219,7 +219,7 @@ namespace MireNo
         public static byte[] ReadEEPROMDataNew(int startAddress, int count, string comName, byte deviceId)
         {
             byte[] ret = null;
-            ExecProtocol(led => ret = led.GetBurnDeviceVersionNew(startAddress, count, deviceId), comName);
+            ExecProtocol(led => ret = led.ReadEEPROMDataNew(startAddress, count, deviceId), comName);
             return ret;
         }
 
