@@ -78,6 +78,10 @@ namespace Tests
             Ui.Run(() => { Get<TextBox>("txtAOC").Text = "300"; Get<RadioButton>("rbDISPWM").Checked = true; });
             Assert.Equal(new[] { "Configuration file loaded" }, Load(csv));
             Assert.Equal(saved, Screen());
+            File.WriteAllText(bad, File.ReadAllText(csv).Replace("\r\n", "\n"));
+            Ui.Run(() => Get<TextBox>("txtAOC").Text = "300");
+            Assert.Equal(new[] { "Configuration file loaded" }, Load(bad));
+            Assert.Equal(saved, Screen());
 
             File.WriteAllText(bad, File.ReadAllText(csv).Replace("Driver Type,CP", "Driver Type,50WDCDC"));
             Assert.Equal(new[] { "Configuration file loaded" }, Load(bad));

@@ -593,7 +593,7 @@ namespace StdTimeCtrlBoard
 
                     string content = streamReader.ReadToEnd().TrimEnd('\r','\n');
 
-                    string[] datas = Regex.Split(content, "\r\n");
+                    string[] datas = Regex.Split(content, "\r?\n");
 
                     for (int i = 1; i < datas.Length; i++)
                     {
@@ -708,7 +708,7 @@ namespace StdTimeCtrlBoard
 
                         using (FileStream fileStream = new FileStream(sPath, FileMode.Create, FileAccess.Write))
                         {
-                            using (StreamWriter sw = new StreamWriter(fileStream, Encoding.UTF8) { NewLine = "\r\n" })//导入按\r\n分行
+                            using (StreamWriter sw = new StreamWriter(fileStream, Encoding.UTF8) { NewLine = "\r\n" })//文件按\r\n分行
                             {
                                 //驱动类型，数据大小
                                 string key_title = "Key," + MessageTips.MainCVSChannelOneMsg;//通道1数据
