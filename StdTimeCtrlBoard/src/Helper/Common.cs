@@ -297,7 +297,16 @@ namespace StdTimeCtrlBoard.Helper
             {
                 // Same interval rule as ValidateDecimal: for '<' with interval 2 and comparison
                 // 10, current 12 passes and 13 fails.
-                int compareValue = Convert.ToInt32(compareTextBox.Text);
+                int compareValue;
+                try
+                {
+                    compareValue = Convert.ToInt32(compareTextBox.Text);
+                }
+                catch (OverflowException)
+                {
+                    compareTextBox.ForeColor = System.Drawing.Color.Red;
+                    return Common.False;
+                }
                 int currentValue = Convert.ToInt32(currentTextBox.Text);
                 // 当前时间必须大于左侧时间
                 if (compare == ">" && currentValue - interval < compareValue)
