@@ -66,6 +66,7 @@ namespace StdTimeCtrlBoard.Graph
             var g = e.Graphics;
             using (var myBrush = new System.Drawing.SolidBrush(System.Drawing.Color.White))
             using (var p=new Pen(myBrush, 2))
+            using (var font = new Font("verdana", 8))
             {
                 g.FillRectangle(myBrush, 0, 0, width, height);
                 myBrush.Color = System.Drawing.Color.Black;
@@ -94,7 +95,7 @@ namespace StdTimeCtrlBoard.Graph
                     {
                         levelName += "V";
                     }
-                    using (var font = new Font("verdana", 8)) g.DrawString(levelName, font, myBrush, Lenth, Hig);
+                    g.DrawString(levelName, font, myBrush, Lenth, Hig);
                 }
 
                 //画高度
@@ -120,7 +121,6 @@ namespace StdTimeCtrlBoard.Graph
                     int highValue = height - 20 -(int)( i * yValueHigh)-8;
 
                     using (var graphics = this.CreateGraphics())
-                    using (var font = new Font("verdana", 8))
                     {
                         var sizes = graphics.MeasureString(levelName, font);
                         g.DrawString(levelName, font, myBrush,
