@@ -296,15 +296,10 @@ namespace StdTimeCtrlBoard.Graph
 
             get {
                 if (txt_eml.Enabled) {
-                    try {
-                        int val;
-                        if (int.TryParse(txt_eml.Text, out val) && val >= EmergencyModeLevelmin && val <= EmergencyModeLevelmax) {
+                    int val;
+                    if (int.TryParse(txt_eml.Text, out val) && val >= EmergencyModeLevelmin && val <= EmergencyModeLevelmax) {
 
-                            return true;
-                        }
-                    }
-                    catch (Exception ex) {
-                        MessageBox.Show(ex.Message);
+                        return true;
                     }
                 }
                 return false;
