@@ -277,13 +277,8 @@ namespace StdTimeCtrlBoard.Helper
                 // FormatException instead of returning false. A range where max is not above min
                 // skips this test.
                 int value;
-                try
+                if (!ToInt32OrFlag(currentTextBox, out value))
                 {
-                    value = Convert.ToInt32(currentTextBox.Text);
-                }
-                catch (OverflowException)
-                {
-                    currentTextBox.ForeColor = System.Drawing.Color.Red;
                     return Common.False;
                 }
                 if (value < min || value > max) 
@@ -298,13 +293,8 @@ namespace StdTimeCtrlBoard.Helper
                 // Same interval rule as ValidateDecimal: for '<' with interval 2 and comparison
                 // 10, current 12 passes and 13 fails.
                 int compareValue;
-                try
+                if (!ToInt32OrFlag(compareTextBox, out compareValue))
                 {
-                    compareValue = Convert.ToInt32(compareTextBox.Text);
-                }
-                catch (OverflowException)
-                {
-                    compareTextBox.ForeColor = System.Drawing.Color.Red;
                     return Common.False;
                 }
                 int currentValue = Convert.ToInt32(currentTextBox.Text);
@@ -335,6 +325,24 @@ namespace StdTimeCtrlBoard.Helper
 
             }
             return true;
+        }
+
+        /// <summary>
+        /// 转为整数; 超出Int32范围时标红并返回false, 非数字仍抛FormatException
+        /// </summary>
+        private static bool ToInt32OrFlag(TextBox textBox, out int value)
+        {
+            try
+            {
+                value = Convert.ToInt32(textBox.Text);
+                return true;
+            }
+            catch (OverflowException)
+            {
+                textBox.ForeColor = System.Drawing.Color.Red;
+                value = 0;
+                return false;
+            }
         }
         /// <summary>
         /// 间隔时间转换为时间（小时）
