@@ -111,16 +111,14 @@ namespace StdTimeCtrlBoard
 
         private void button1_Click(object sender, EventArgs e)
         {
-            int parsed;
-            if (!int.TryParse(this.textBox4.Text, out parsed) || !int.TryParse(this.textBox5.Text, out parsed))
+            int dimsetting, minsetting;
+            if (!int.TryParse(this.textBox4.Text, out dimsetting) || !int.TryParse(this.textBox5.Text, out minsetting))
             {
                 return;
             }
             ClkRWManager.ReadPowerType(this.lblPortSet.Text, 0x05, new byte[] { });
-            int dimsetting = Convert.ToInt32(this.textBox4.Text);
             byte dimsettinghighvalue = (byte)(dimsetting >> 8);
             byte dimsettinglowvalue = (byte)(dimsetting);
-            int minsetting = Convert.ToInt32(this.textBox5.Text);
             byte minsettinghighvalue = (byte)(minsetting >> 8);
             byte minsettinglowvalue = (byte)(minsetting);
             byte[] type = new byte[] { dimsettinghighvalue, dimsettinglowvalue, minsettinghighvalue, minsettinglowvalue };
