@@ -346,12 +346,12 @@ namespace Ellatro.Common35
 				return "导入ID地址";
 			}
 			var callerIp = CurrentRequest.ServerVariables;
-			if (!String.IsNullOrEmpty(callerIp["HTTP_VIA"]))
+			if (!String.IsNullOrEmpty(callerIp["HTTP_VIA"]) && CurrentRequest.IsLocal)//只信本机代理转来的地址
 			{
 				string ip = callerIp["HTTP_X_FORWARDED_FOR"];
 				if (!String.IsNullOrEmpty(ip))
 				{
-					return ip;
+					return ip.Substring(ip.LastIndexOf(',') + 1).Trim();//代理加在最后的一段
 				}
 				return CurrentRequest.UserHostAddress;
 			}
@@ -553,7 +553,7 @@ namespace Ellatro.Common35
 				foreach (String tempQueryItem in queryString.Split('&'))
 				{
 					var keyValue = tempQueryItem.Split('=');
-					nameValueCollection[keyValue[0]] = keyValue[1];
+					nameValueCollection[keyValue[0]] = keyValue.Length > 1 ? keyValue[1] : String.Empty;
 				}
 				return nameValueCollection;
 			}
@@ -771,10 +771,10 @@ namespace Ellatro.Common35
 				return;
 			}
 
-			thisURL = "HTTP://" + thisURL.ToUpper();
-			linkURL = linkURL.ToUpper();
+			thisURL = thisURL.ToUpper();
+			linkURL = httpContext.Request.UrlReferrer.Host.ToUpper();//只比来源的主机名, http与https都可
 
-			if (linkURL.IndexOf(thisURL) < 0)
+			if (linkURL != thisURL)
 			{
 				httpContext.Response.Write("禁止外部提交数据!");
 				httpContext.Response.End();
@@ -935,6 +935,8 @@ namespace Ellatro.Common35
 			strCode = strTodayDate + RndNum(Num);
 			return (strCode);
 		}
+		private static readonly Random rnd = new Random();//共用一个, 同一时刻的调用不会得到同一种子
+
 		/// <summary>
 		/// 创建随机数
 		/// </summary>
@@ -943,11 +945,13 @@ namespace Ellatro.Common35
 		public static string RndNum(int VcodeNum)
 		{
 			StringBuilder sb = new StringBuilder(VcodeNum);
-			Random rnd = new Random();
-			for (int i = 1; i < VcodeNum + 1; i++)
+			lock (rnd)
 			{
-				int t = rnd.Next(10);
-				sb.AppendFormat("{0}", t);
+				for (int i = 1; i < VcodeNum + 1; i++)
+				{
+					int t = rnd.Next(10);
+					sb.AppendFormat("{0}", t);
+				}
 			}
 			return sb.ToString();
 		}
@@ -1011,7 +1015,7 @@ namespace Ellatro.Common35
 		/// <returns></returns>
 		public static string HidenLastIp(string Ipaddress)
 		{
-			return Ipaddress.Substring(0, Ipaddress.LastIndexOf(".")) + ".*";
+			return Ipaddress.Substring(0, Ipaddress.LastIndexOfAny(new[] { '.', ':' }) + 1) + "*";//IPv6按冒号分段
 		}
 
 		/// <summary>
