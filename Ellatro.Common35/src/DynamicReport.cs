@@ -132,7 +132,7 @@ namespace Ellatro.Common35
             param.AppendChild(type);
             // 创建参数的空值属性，允许为空
             type = doc.CreateNode(XmlNodeType.Element, "AllowBlank", ns);
-            type.InnerText = allowBlank.ToString();
+            type.InnerText = allowBlank.ToString().ToLower();//架构的布尔值只认小写
             param.AppendChild(type);
             //创建参数的提示属性
             type = doc.CreateNode(XmlNodeType.Element, "Prompt", ns);
@@ -370,6 +370,13 @@ namespace Ellatro.Common35
             textBox.SetAttribute("Name", name);
             XmlNode tmp = CreateNode("ZIndex", "1");
             textBox.AppendChild(tmp);
+            textBox.AppendChild(CreateNode("Top", top + "cm"));
+            foreach (string[] item in new[] { new[] { "FontSize", fontSize }, new[] { "FontFamily", fontFamily }, new[] { "TextAlign", textAlighn } })
+            {
+                XmlNode old = style.SelectSingleNode("default:" + item[0], xnm);
+                if (old != null) style.RemoveChild(old);
+                style.AppendChild(CreateNode(item[0], item[1]));
+            }
             textBox.AppendChild(style);
             textBox.AppendChild(CreateNode("CanGrow", "true"));
             textBox.AppendChild(CreateNode("Value", text));
@@ -1243,7 +1250,7 @@ namespace Ellatro.Common35
                 
                 //文件存放路径
                 string TargetPath = targetPath;
-                string tmpxmlFileName = "temp" + DateTime.Now.ToString("yyyyMMddHHmmss");//临时文件名
+                string tmpxmlFileName = "temp" + DateTime.Now.ToString("yyyyMMddHHmmss") + Guid.NewGuid().ToString("N");//临时文件名, 同一秒的两份不重名
                 string tmpFileName = tmpxmlFileName + ".rdlc";
                 doc.Save(TargetPath + "\\" + tmpFileName);
                 //删除一小时前临时生成的报表文件
@@ -1253,7 +1260,7 @@ namespace Ellatro.Common35
                 {
                     string[] fileArr = s.Split('\\');
 
-                    if (fileArr[fileArr.Length - 1].Length == 23)
+                    if (fileArr[fileArr.Length - 1].Length == tmpFileName.Length)
                     {
                         if (Decimal.Parse(fileArr[fileArr.Length - 1].Substring(4, 14)) < Decimal.Parse(DateTime.Now.AddHours(-1).ToString("yyyyMMddHHmmss")))
                         {

@@ -145,8 +145,7 @@ namespace Ellatro.Common35
             }
             catch (Exception ex)
             {
-                ex.ToString();
-                return null;
+                throw new Exception(ex.Message, ex);
             }
         }
         private static XmlDocument ConvertToXML(IList list, IList<string> fields)
@@ -205,8 +204,7 @@ namespace Ellatro.Common35
             }
             catch (Exception ex)
             {
-                ex.ToString();
-                return null;
+                throw new Exception(ex.Message, ex);
             }
         }
         private static string ReplaceSpecialChars(string input)
