@@ -43,13 +43,13 @@ namespace Ellatro.UI20.FormCtrlLib.TextBoxs
         }
 
         /// <summary>
-        /// When the base reports no value, this gives 0.0, the same as a typed zero.
+        /// When the base reports no value, or only "-" is typed, this gives 0.0, the same as a typed zero.
         /// </summary>
         public double DoubleValue
         {
             get
             {
-                if (!base.HasValue)
+                if (!base.HasValue || this.Text == "-")
                 {
                     return 0.0;
                 }
@@ -63,12 +63,17 @@ namespace Ellatro.UI20.FormCtrlLib.TextBoxs
 
         /// <summary>
         /// Both ends are inclusive: with Min 0 and Max 10, "10" passes and "10.5" fails. NaN fails
-        /// every comparison and so is rejected.
+        /// every comparison and so is rejected. While typing, a lone "-" and a positive number under
+        /// Min pass, as more keys may bring them into range; ValidateUtils checks Min when reading.
         /// </summary>
         protected override bool ValidateText(string text)
         {
             double value;
-            return (double.TryParse(text, out value) && ((this.Min <= value) && (value <= this.Max)));
+            if (text == "-")
+            {
+                return this.Min < 0;
+            }
+            return (double.TryParse(text, out value) && (value < 0 ? this.Min <= value : value <= this.Max));
         }
     }
 }

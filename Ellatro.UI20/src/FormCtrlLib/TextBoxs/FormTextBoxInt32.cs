@@ -37,7 +37,7 @@ namespace Ellatro.UI20.FormCtrlLib.TextBoxs
 		{
 			get
 			{
-				return !HasValue ? 0 : int.Parse(Text);
+				return !HasValue || Text == "-" ? 0 : int.Parse(Text);
 			}
 		}
 
@@ -56,14 +56,17 @@ namespace Ellatro.UI20.FormCtrlLib.TextBoxs
 		#endregion /事件处理函数
 
 		/// <summary>
-		/// 验证
+		/// 验证, 逐键输入时只拦再输也回不到范围内的值, 小于Min的正数在取值时(ValidateUtils)检查
 		/// </summary>
 		protected override bool ValidateText(string text)
 		{
 			int result;
+			if (text == "-")
+			{
+				return Min < 0;
+			}
 			return int.TryParse(text, out result)
-				&& Min <= result
-				&& result <= Max;
+				&& (result < 0 ? Min <= result : result <= Max);
 		}
 
 		#region IValueControl 成员
