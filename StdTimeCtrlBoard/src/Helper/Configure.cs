@@ -5,6 +5,7 @@ using System.IO;
 using System.IO.Ports;
 using System.Linq;
 using System.Security.AccessControl;
+using System.Security.Principal;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -40,7 +41,7 @@ namespace StdTimeCtrlBoard.Helper
             FileSecurity fileSecurity = System.IO.File.GetAccessControl(filePath);
             fileSecurity.AddAccessRule( 
                         new FileSystemAccessRule(
-                         "Everyone", FileSystemRights.FullControl, AccessControlType.Allow));
+                         new SecurityIdentifier(WellKnownSidType.BuiltinUsersSid, null), FileSystemRights.Modify, AccessControlType.Allow));//本机用户可改写, 不给改权限
             File.SetAccessControl(filePath, fileSecurity);
         }
 
@@ -180,7 +181,7 @@ namespace StdTimeCtrlBoard.Helper
 
             List<DISLocation> list = new List<DISLocation>();
             //   第一项是否为用户自定义，如果不是就添加一项用户自定义
-            if (GetNodeAttributeValue(nodes[0], "name").Trim() != "Customized")
+            if (nodes.Count == 0 || GetNodeAttributeValue(nodes[0], "name").Trim() != "Customized")
             {
                 DISLocation tmp = new DISLocation();
                 tmp.Name = "Customized";
@@ -556,7 +557,7 @@ namespace StdTimeCtrlBoard.Helper
                 ntctemp.Val = GetNodeAttributeValue(node, "val");
                 ntctemp.Tag= Convert.ToInt32(GetNodeAttributeValue(node, "tag"));
                 //获取mtpwarm
-                XmlNodeList nodesWarm = xml.SelectNodes("Root/ntctemps/ntctemp/mtpwarm");
+                XmlNodeList nodesWarm = node.SelectNodes("mtpwarm");
                 var dat = new List<MTPWARM>();
                 if (nodesWarm != null)
                 {
