@@ -76,6 +76,17 @@ namespace Tests
         }
 
         [Fact]
+        public void HttpContextUtils_ChecksTheReferrerTrustsOnlyALocalProxyAndDecodesAGuidQuery()
+        {
+            Assert.Equal("posted 203.0.113.7", web.Get("post.job", null, "", "Referer: https://127.0.0.1/form", "Via: 1.1 p", "X-Forwarded-For: 6.6.6.6", "Remote: 203.0.113.7").Text);
+            Assert.Equal("posted 10.1.2.3", web.Get("post.job", null, "", "Referer: http://127.0.0.1/form", "Via: 1.1 p", "X-Forwarded-For: 6.6.6.6, 10.1.2.3").Text);
+            Assert.Equal("禁止外部提交数据!", web.Get("post.job", null, "", "Referer: http://other.example/?back=http://127.0.0.1/").Text);
+            var encoded = web.Get("encode.job");
+            string sessionId = encoded.Headers.Split('\n').Select(h => h.Trim()).First(h => h.StartsWith("Set-Cookie: ASP.NET_SessionId="));
+            Assert.Equal("a", web.Get("decode.job", sessionId.Substring("Set-Cookie: ".Length).Split(';')[0], encoded.Text).Text);
+        }
+
+        [Fact]
         public void EventBroker_DeliversAPipelineEvent()
         {
             Assert.Equal("PreRequestHandlerExecute", web.Get("broker.job").Text);
@@ -112,7 +123,7 @@ namespace Tests
                 host = (Host)ApplicationHost.CreateApplicationHost(typeof(Host), "/", dir);
             }
 
-            public Reply Get(string page, string cookie = null) { return host.Get(page, cookie); }
+            public Reply Get(string page, string cookie = null, string query = "", params string[] headers) { return host.Get(page, cookie, query, headers); }
 
             public void Dispose()
             {
@@ -133,9 +144,9 @@ namespace Tests
         {
             public override object InitializeLifetimeService() { return null; }
 
-            public Reply Get(string page, string cookie)
+            public Reply Get(string page, string cookie, string query, string[] headers)
             {
-                var request = new Request(page, cookie);
+                var request = new Request(page, cookie, query, headers);
                 HttpRuntime.ProcessRequest(request);
                 request.Done.WaitOne(TimeSpan.FromSeconds(30));
                 request.Reply.Body = request.Body.ToArray();
@@ -146,12 +157,16 @@ namespace Tests
         private class Request : SimpleWorkerRequest
         {
             private readonly string cookie;
+            private readonly string[] headers;
             public readonly ManualResetEvent Done = new ManualResetEvent(false);
             public readonly MemoryStream Body = new MemoryStream();
             public readonly Reply Reply = new Reply();
 
-            public Request(string page, string cookie) : base(page, "", TextWriter.Null) { this.cookie = cookie; }
-            public override string GetKnownRequestHeader(int index) { return index == HeaderCookie ? cookie : base.GetKnownRequestHeader(index); }
+            public Request(string page, string cookie, string query, string[] headers) : base(page, query, TextWriter.Null) { this.cookie = cookie; this.headers = headers; }
+            private string Header(string name) { return headers.Where(h => h.StartsWith(name + ": ")).Select(h => h.Substring(name.Length + 2)).FirstOrDefault(); }
+            public override string GetKnownRequestHeader(int index) { return index == HeaderCookie ? cookie : Header(GetKnownRequestHeaderName(index)); }
+            public override string[][] GetUnknownRequestHeaders() { return headers.Select(h => h.Split(new[] { ": " }, 2, StringSplitOptions.None)).Where(h => GetKnownRequestHeaderIndex(h[0]) < 0).ToArray(); }
+            public override string GetRemoteAddress() { return Header("Remote") ?? base.GetRemoteAddress(); }
             public override void SendStatus(int statusCode, string statusDescription) { Reply.Status = statusCode; }
             public override void SendKnownResponseHeader(int index, string value) { SendUnknownResponseHeader(GetKnownResponseHeaderName(index), value); }
             public override void SendUnknownResponseHeader(string name, string value) { Reply.Headers += name + ": " + value + "\n"; }
@@ -196,6 +211,16 @@ namespace Tests
                     case "export":
                         var parts = new List<Part> { new Part { Name = "螺栓", Qty = 3 }, new Part { Name = "nut", Qty = 10 }, new Part { Name = "5\" pipe", Qty = 1 } };
                         ExportFile.Export<Part>(parts, "零件", new[] { "Name", "Qty" }, new[] { "名称", "数量", "备注" }, FileFormat.CSV);
+                        break;
+                    case "post":
+                        HttpContextUtils.Check_Post_Url(context);
+                        response.Write("posted " + HttpContextUtils.GetRequestIP());
+                        break;
+                    case "encode":
+                        response.Write(HttpContextUtils.EncodeQueryString("a"));
+                        break;
+                    case "decode":
+                        response.Write(string.Join(",", HttpContextUtils.GetQueryStringValues().AllKeys));
                         break;
                     case "broker":
                         response.Write(context.Items["broker"]);
@@ -251,11 +276,18 @@ namespace Tests
             report.AddDetailsCell("tbl", "dName", "=Fields!Name.Value");
             report.AddReportWidth("10");
             report.AddReportWidth("12");
+            report.AddParamter("Shown", "Shown?", "Boolean", true);
+            var title = report.CreateTextBox("title", "Parts", 1.5F, "14pt", "Arial", "Left", report.doc.CreateElement("Style", report.ns));
+            Assert.Equal("1.5cm 14pt Arial Left", string.Join(" ", new[] { "Top", "Style/default:FontSize", "Style/default:FontFamily", "Style/default:TextAlign" }.Select(n => title.SelectSingleNode("default:" + n, report.xnm).InnerText)));
+            string[] copies = { DynamicReport.CreatNewXML(file, Path.GetTempPath()), DynamicReport.CreatNewXML(file, Path.GetTempPath()) }; // in one second
+            Assert.NotEqual(copies[0], copies[1]);
+            Array.ForEach(copies, c => File.Delete(Path.Combine(Path.GetTempPath(), c)));
 
             var saved = new DynamicReport(file);
             Assert.True(saved.IsTableHeaderExist("tbl", "hName") && saved.IsDetailColExist("tbl", "dName"));
             Assert.Equal("12cm", saved.root.SelectSingleNode("/default:Report/default:Width", saved.xnm).InnerText);
             Assert.Single(saved.root.SelectNodes("default:Width", saved.xnm).Cast<XmlNode>());
+            Assert.Equal("true", saved.root.SelectSingleNode("//default:ReportParameter[@Name='Shown']/default:AllowBlank", saved.xnm).InnerText);
 
             saved.RemoveTableColumn("tbl");
             var removed = new DynamicReport(file);
@@ -294,6 +326,7 @@ namespace Tests
         {
             Assert.Equal("0123456789", string.Concat(HttpContextUtils.RndNum(500).Distinct().OrderBy(c => c)));
             Assert.Equal(new[] { 7, 8 }, new[] { HttpContextUtils.GetRandomPassword(7).Length, HttpContextUtils.GetRandomPassword(8).Length });
+            Assert.Equal(new[] { "10.0.0.*", "fe80::*" }, new[] { HttpContextUtils.HidenLastIp("10.0.0.7"), HttpContextUtils.HidenLastIp("fe80::1") });
         }
 
         [Fact]

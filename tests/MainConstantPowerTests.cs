@@ -241,6 +241,18 @@ namespace Tests
         }
 
         [Fact]
+        public void Configure_OffersCustomizedWithNoLocationLeft_AndGivesEachNtcItsOwnTable()
+        {
+            var config = new Configure();
+            config.GetPosition().ForEach(config.DeletePosition); // LocationCZ's Delete, for every location
+            Assert.Equal(new[] { "Customized" }, config.GetPosition().Select(p => p.Name));
+            File.WriteAllText(config.ConfigFilePath, File.ReadAllText(config.ConfigFilePath).Replace("</Root>", "<ntctemps>" +
+                "<ntctemp name=\"a\" val=\"v\" tag=\"1\"><mtpwarm ad=\"100\" temp=\"10\" /></ntctemp>" +
+                "<ntctemp name=\"b\" val=\"v\" tag=\"2\"><mtpwarm ad=\"200\" temp=\"20\" /></ntctemp></ntctemps></Root>"));
+            Assert.Equal(new[] { 10.0, 20.0 }, config.GetNTCTemp().Select(n => n.MtpWarm.Single().Temp));
+        }
+
+        [Fact]
         public void TwoChannelBoard_ChannelTwoReadsAndProgramsBackUnchanged()
         {
             var image = (byte[])freshBoard.Clone();

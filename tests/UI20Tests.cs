@@ -38,6 +38,13 @@ namespace Tests
                 Assert.Equal("42", number.Text);
                 Assert.Equal(42, number.Int32Value);
                 Assert.Equal(1, changes);
+                var level = new FormTextBoxInt32 { Min = -50, Max = 100 };
+                var hour = new FormTextBoxInt32 { Min = 10, Max = 23 };
+                var offset = new FormTextBoxDouble { Min = -1 };
+                level.Text = hour.Text = offset.Text = "-"; // typed key by key: "-5", "15" and "-0.5" can be entered
+                hour.Text = "1";
+                Assert.Equal(new[] { "-", "1", "-" }, new[] { level.Text, hour.Text, offset.Text });
+                Assert.Equal(0, level.Int32Value + offset.DoubleValue);
 
                 var ratio = new FormTextBoxDouble { Max = 1 };
                 ratio.Text = "0.25";
