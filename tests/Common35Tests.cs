@@ -35,8 +35,7 @@ namespace Tests
             var first = web.Get("state.job", "theme=dark");
             Assert.Equal("cookie=dark;same=True", first.Text);
             Assert.Contains("lang=zh", first.Headers);
-            string sessionId = first.Headers.Split('\n').Select(h => h.Trim()).First(h => h.StartsWith("Set-Cookie: ASP.NET_SessionId="));
-            var second = web.Get("whoami.job", sessionId.Substring("Set-Cookie: ".Length).Split(';')[0]);
+            var second = web.Get("whoami.job", first.SessionCookie);
             Assert.Equal("ann greeting=hello", second.Text);
         }
 
@@ -82,8 +81,7 @@ namespace Tests
             Assert.Equal("posted 10.1.2.3", web.Get("post.job", null, "", "Referer: http://127.0.0.1/form", "Via: 1.1 p", "X-Forwarded-For: 6.6.6.6, 10.1.2.3").Text);
             Assert.Equal("禁止外部提交数据!", web.Get("post.job", null, "", "Referer: http://other.example/?back=http://127.0.0.1/").Text);
             var encoded = web.Get("encode.job");
-            string sessionId = encoded.Headers.Split('\n').Select(h => h.Trim()).First(h => h.StartsWith("Set-Cookie: ASP.NET_SessionId="));
-            Assert.Equal("a", web.Get("decode.job", sessionId.Substring("Set-Cookie: ".Length).Split(';')[0], encoded.Text).Text);
+            Assert.Equal("a", web.Get("decode.job", encoded.SessionCookie, encoded.Text).Text);
         }
 
         [Fact]
@@ -138,6 +136,7 @@ namespace Tests
             public string Headers = "";
             public byte[] Body;
             public string Text { get { return Encoding.UTF8.GetString(Body); } }
+            public string SessionCookie { get { return Headers.Split('\n').Select(h => h.Trim()).First(h => h.StartsWith("Set-Cookie: ASP.NET_SessionId=")).Substring("Set-Cookie: ".Length).Split(';')[0]; } }
         }
 
         public class Host : MarshalByRefObject
